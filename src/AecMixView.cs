@@ -20,12 +20,12 @@ using Ixdenex.gui.UserControls;
 
 namespace Ixdenex.app.View.SimpleView
 {
-    public class AecMixView : BaseView
+    public partial class AecMixView : BaseView
     {
         /// <summary>
         /// Every clickable button, in the order they are painted and hit-tested. GetMixButton
-        /// returns the first button in this order whose rectangle contains the click, whether or
-        /// not it is visible.
+        /// returns the first visible button in this order whose rectangle contains the click, so a
+        /// hidden button never takes the click of a visible one that shares its rectangle.
         /// </summary>
         private readonly List<MixButton> _allButtonList = new List<MixButton>();
         /// <summary>
@@ -219,7 +219,7 @@ namespace Ixdenex.app.View.SimpleView
 
         private MixButton GetMixButton()
         {
-            return _allButtonList.Find(d => d.MixRect.Contains(_curPoint));
+            return _allButtonList.Find(d => d.Visible && d.MixRect.Contains(_curPoint));
         }
 
         #endregion Constructor, Destructor
@@ -459,7 +459,7 @@ namespace Ixdenex.app.View.SimpleView
         public override void SetView(EViewType inOrOut)
         {
             base.SetView(inOrOut);
-            BackColor = ConfigHelper.GetColor(DeviceConfig.SysConfig.InViewColor);
+            BackColor = ConfigHelper.GetColor(Configuration.DeviceConfig.SysConfig.InViewColor);
         }
 
         /// <summary>
@@ -721,6 +721,10 @@ namespace Ixdenex.app.View.SimpleView
             _checkedButtonList[16].MixRect = new Rectangle(leftX, y, 88, 25);
             _checkedButtonList[18].MixRect = new Rectangle(leftX, y, 88, 25);
             _checkedButtonList[17].MixRect = new Rectangle(leftX, y + 31, 88, 25);
+            // The three blocks have no pictures; they are drawn in colour, as USB and TEL are.
+            _checkedButtonList[16].IsShowPic = false;
+            _checkedButtonList[17].IsShowPic = false;
+            _checkedButtonList[18].IsShowPic = false;
 
             leftX += 115;
             rightX += 115;
@@ -1542,19 +1546,21 @@ namespace Ixdenex.app.View.SimpleView
                 }
                 else
                 {
-                    // With neither ducker nor SPL routed, every Dante input is enabled again, and
-                    // any that were disabled get their saved state back.
+                    // With neither ducker nor SPL routed, every Dante input that is not sent
+                    // remotely is enabled again, and any that were disabled get their saved state
+                    // back.
                     for (var index = 0; index < BasicConfig.ModuleInfo.InChnnNum; index++)
                     {
                         var wasEnabled = _danteInBtnList[index].Enabled;
-                        if (!wasEnabled)
+                        var isRemote = _localAecMixerData.DanteRemoteMixerValues[index].Value;
+                        if (!wasEnabled && !isRemote)
                         {
                             // Entries of DanteMixerValues can be null, so a null entry is skipped
                             // rather than restored.
                             if (_localAecMixerData.DanteMixerValues[index] != null)
                                 _localAecMixerData.DanteMixerValues[index].Value = _saveDanteStatus[index];
                         }
-                        _danteInBtnList[index].Enabled = true;
+                        _danteInBtnList[index].Enabled = !isRemote;
                     }
                 }
             }

@@ -15,10 +15,6 @@ using Ixdenex.app.Configuration.DeviceConfig;
 using Ixdenex.bas.Helper;
 using Ixdenex.bas.NetData;
 using Ixdenex.app.Service;
-using Ixdenex.app.Configuration.DeviceConfig.SimpleView;
-using Ixdenex.bas.devices.Helper;
-using Ixdenex.app.Interface;
-using Ixdenex.app.Manager;
 using Ixdenex.app.Lib;
 
 namespace Ixdenex.app.View.SimpleView
@@ -115,7 +111,7 @@ namespace Ixdenex.app.View.SimpleView
                 _mixButtonList.Add(btn);
             }
             // The order of _allButtonList decides hit testing and paint order. GetMixButton
-            // returns the first button whose rectangle holds the click.
+            // returns the first visible button whose rectangle holds the click.
             _allButtonList.AddRange(_mixButtonList);
 
             //本地输出
@@ -211,7 +207,7 @@ namespace Ixdenex.app.View.SimpleView
 
         private MixButton GetMixButton()
         {
-            return _allButtonList.Find(d => d.MixRect.Contains(_curPoint));
+            return _allButtonList.Find(d => d.Visible && d.MixRect.Contains(_curPoint));
         }
 
         /// <summary>
@@ -317,7 +313,7 @@ namespace Ixdenex.app.View.SimpleView
             // Panels run left to right, each pnlLocalIn.Width plus 5 px from the last. With the
             // designer width of 112, local in sits at 8, local out at 125, remote in at 242,
             // remote out at 359 and the level panel at 476. Without remote panels the level panel
-            // goes to 242. Width takes the same final value.
+            // goes to 242. Width ends 5 px past the level panel.
             var count = 5;
             var width = 8;//右边panel的起始
             var centerWidth = pnlLocalIn.Width;//中间panel的宽度
@@ -339,6 +335,7 @@ namespace Ixdenex.app.View.SimpleView
                 width = centerWidth + count + width;
             }
             panelLevel.Location = new Point(width, 20);
+            width = panelLevel.Width + count + width;
             Width = width;
         }
 
@@ -1053,17 +1050,6 @@ namespace Ixdenex.app.View.SimpleView
                     _afcMixerData.InAutoMixerValues[j].PropertyChanged += InAutoMixerView_PropertyChanged;
                 }
                 // InputChanName needs at least 16 entries.
-                for (var j = 0; j < _mixButtonList.Count; j++)
-                {
-                    _afcMixerData.InputChanName[j].PropertyChanged += afcMixerView_PropertyChanged;
-                }
-
-                for (var j = 0; j < _afcMixerData.InAutoMixerValues.Length; j++)
-                {
-                    _afcMixerData.InAncMixerValues[j].PropertyChanged += InANCMixerView_PropertyChanged;
-                    _afcMixerData.InDuckerMixerValues[j].PropertyChanged += InDuckerMixerView_PropertyChanged;
-                    _afcMixerData.InAutoMixerValues[j].PropertyChanged += InAutoMixerView_PropertyChanged;
-                }
                 for (var j = 0; j < _mixButtonList.Count; j++)
                 {
                     _afcMixerData.InputChanName[j].PropertyChanged += afcMixerView_PropertyChanged;

@@ -11,7 +11,6 @@ using Ixdenex.bas.Configuration;
 using Ixdenex.bas.Helper;
 using Ixdenex.bas.Manager;
 using Ixdenex.bas.NetData;
-using Ixdenex.bas.NetData.NetConfigData;
 using Ixdenex.app.Configuration;
 using Ixdenex.app.Configuration.DeviceConfig;
 using Ixdenex.app.Lib;
@@ -227,8 +226,9 @@ namespace Ixdenex.app.View.SimpleView
         private Point _curPoint;
         private MixButton GetMixButton()
         {
-            // Returns the first button in _allButtonList order whose rectangle holds the point.
-            return _allButtonList.Find(d => d.MixRect.Contains(_curPoint));
+            // Returns the first visible button in _allButtonList order whose rectangle holds the
+            // point.
+            return _allButtonList.Find(d => d.Visible && d.MixRect.Contains(_curPoint));
         }
 
         private bool IsDuckerEnable
@@ -330,7 +330,7 @@ namespace Ixdenex.app.View.SimpleView
         {
             base.SetView(inOrOut);
             // The background comes from the configured input-view colour, not the designer colour.
-            BackColor = ConfigHelper.GetColor(DeviceConfig.SysConfig.InViewColor);
+            BackColor = ConfigHelper.GetColor(Configuration.DeviceConfig.SysConfig.InViewColor);
         }
 
         protected override void OnPaint(PaintEventArgs e)

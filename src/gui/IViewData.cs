@@ -1,0 +1,16 @@
+namespace Ixdenex.gui
+{
+    /// <summary>
+    /// The model values that a view binds to.
+    /// </summary>
+    public interface IViewData
+    {
+    }
+
+    public enum EViewType
+    {
+        AFIn,
+        All,
+        InOutMixer
+    }
+}

@@ -1,0 +1,18 @@
+namespace Ixdenex.gui.Lib
+{
+    /// <summary>
+    /// An item of a drop-down list: the name it shows and the value it stands for.
+    /// </summary>
+    public class DorpDownPair<TName, TValue>
+    {
+        public DorpDownPair(TName name, TValue value)
+        {
+            Name = name;
+            Value = value;
+        }
+
+        public TName Name { get; set; }
+
+        public TValue Value { get; private set; }
+    }
+}

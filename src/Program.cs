@@ -39,16 +39,16 @@ namespace Ixdenex.app
                 FlowDirection = FlowDirection.TopDown,
                 WrapContents = false
             };
-            Show(views, new AecMixView(), typeof(AecViewData));
-            Show(views, new AfcMixerView(), typeof(InAfcMixerViewData));
-            Show(views, new AnsMixerView(), typeof(InAnsMixerViewData));
+            AddView(views, new AecMixView(), typeof(AecViewData));
+            AddView(views, new AfcMixerView(), typeof(InAfcMixerViewData));
+            AddView(views, new AnsMixerView(), typeof(InAnsMixerViewData));
 
             var mainWindow = new Form { Text = "Mixer", Size = new System.Drawing.Size(1000, 760) };
             mainWindow.Controls.Add(views);
             return mainWindow;
         }
 
-        private static void Show(FlowLayoutPanel views, BaseView view, Type viewDataType)
+        private static void AddView(FlowLayoutPanel views, BaseView view, Type viewDataType)
         {
             view.SetView(view.ViewType);
             view.ChangeLanguage();

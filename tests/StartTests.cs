@@ -114,8 +114,8 @@ namespace Ixdenex.Tests
             Assert.False(Button(afc, "_mixButtonList", 4).Visible);
             Assert.Equal("5", Button(ans, "_myCheckButtonList", 8).MyText);
             Assert.False(Button(aec, "_checkedOutButtonList", 5).Visible);
-            Assert.False(new[] { "checkedButton_USB", "checkedButton_TEL", "checkedButton_Ducker", "checkedButton_SPL" }
-                .Any(b => Button(afc, b).Visible));
+            Assert.DoesNotContain(new[] { "checkedButton_USB", "checkedButton_TEL", "checkedButton_Ducker", "checkedButton_SPL" },
+                b => Button(afc, b).Visible);
         }
     }
 }

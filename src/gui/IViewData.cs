@@ -6,11 +6,4 @@ namespace Ixdenex.gui
     public interface IViewData
     {
     }
-
-    public enum EViewType
-    {
-        AFIn,
-        All,
-        InOutMixer
-    }
 }

@@ -12,6 +12,10 @@ namespace Ixdenex.bas.Manager
         public static Vertex CurrentVertex { get; set; }
     }
 
+    /// <summary>
+    /// Stands in for the device being edited, which this program does not connect to: it only
+    /// keeps the flag, and nothing is sent.
+    /// </summary>
     public class Vertex
     {
         /// <summary>

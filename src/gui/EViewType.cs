@@ -1,0 +1,9 @@
+namespace Ixdenex.gui
+{
+    public enum EViewType
+    {
+        AFIn,
+        All,
+        InOutMixer
+    }
+}

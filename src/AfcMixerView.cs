@@ -355,6 +355,9 @@ namespace Ixdenex.app.View.SimpleView
             label_DanteInput.Location = new Point(244, 22);
             label_DanteOutput.Location = new Point(359, 22);
 
+            label_DanteInput.Visible = _isHaveDante1616;
+            label_DanteOutput.Visible = _isHaveDante1616;
+
             //非正常单元形态 音频IO配置器的CheckBox 显示的文字是 1-8 重复了 解决该问题
             if (BasicConfig.ModuleInfo.IsUnNormal)
             {

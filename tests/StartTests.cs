@@ -111,6 +111,7 @@ namespace Ixdenex.Tests
             Assert.Equal(new[] { 507, 371, 389 }, new BaseView[] { aec, afc, ans }.Select(v => v.Width));
             Assert.Equal(new Rectangle(12, 41, 88, 25), Button(afc, "_mixButtonList", 0).MixRect);
             Assert.False(Field<Label>(ans, "_labelDanteInput").Visible);
+            Assert.DoesNotContain(new[] { "label_DanteInput", "label_DanteOutput" }, l => Field<Label>(afc, l).Visible);
             Assert.False(Button(afc, "_mixButtonList", 4).Visible);
             Assert.Equal("5", Button(ans, "_myCheckButtonList", 8).MyText);
             Assert.False(Button(aec, "_checkedOutButtonList", 5).Visible);

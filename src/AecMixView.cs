@@ -231,12 +231,12 @@ namespace Ixdenex.app.View.SimpleView
             get { return _localAecMixerData; }
             set
             {
-                // Subscriptions made by BindValue on the previous data are removed before anything
-                // else.
-                UnBindValue();
                 _allMixerViewData = GetAllMixDataView();
                 if (_localAecMixerData != value)
                 {
+                    // Subscriptions made by BindValue on the previous data are removed before
+                    // anything else.
+                    UnBindValue();
                     if (_localAecMixerData != null)
                     {
                         foreach (var values in _localAecMixerData.ExtMixerValues)
@@ -249,10 +249,12 @@ namespace Ixdenex.app.View.SimpleView
                         foreach (var item in _localAecMixerData.LocalMixerValues)
                         {
                             item.PropertyChanged -= LocalMixerValues_PropertyChanged;
+                            item.PropertyChanged -= localAECMixerData_PropertyChanged;
                         }
                         foreach (var item in _localAecMixerData.RemoteMixerValues)
                         {
                             item.PropertyChanged -= RemoteMixerValues_PropertyChanged;
+                            item.PropertyChanged -= localAECMixerData_PropertyChanged;
                         }
                         foreach (var item in _localAecMixerData.ExtBypass)
                         {
@@ -263,12 +265,25 @@ namespace Ixdenex.app.View.SimpleView
                         foreach (var item in _localAecMixerData.DanteMixerValues)
                         {
                             if (item != null)
+                            {
                                 item.PropertyChanged -= DanteMixerValues_PropertyChanged;
+                                item.PropertyChanged -= localAECMixerData_PropertyChanged;
+                            }
                         }
                         foreach (var item in _localAecMixerData.DanteRemoteMixerValues)
                         {
                             if (item != null)
+                            {
                                 item.PropertyChanged -= Dante_RemoteMixerValues_PropertyChanged;
+                                item.PropertyChanged -= localAECMixerData_PropertyChanged;
+                            }
+                        }
+                        _localAecMixerData.AecLevel.PropertyChanged -= AECLevel_PropertyChanged;
+                        _localAecMixerData.AecNsLevel.PropertyChanged -= AECNsLevel_PropertyChanged;
+                        foreach (var button in _allButtonList)
+                        {
+                            if (button.IsChecked != null)
+                                button.IsChecked.PropertyChanged -= AllButtonList_IsChecked_Changed;
                         }
                     }
                     // Any IViewData that is not an AecViewData leaves the view unbound.
@@ -557,7 +572,10 @@ namespace Ixdenex.app.View.SimpleView
                 {
                     return;
                 }
-                UpdateBtn(button, CreateGraphics());
+                using (var graphics = CreateGraphics())
+                {
+                    UpdateBtn(button, graphics);
+                }
                 Invalidate();
             }
         }
@@ -1261,7 +1279,7 @@ namespace Ixdenex.app.View.SimpleView
 
         /// <summary>
         /// Indices below 16 make a Dante channel either local or remote, never both. Higher indices
-        /// map to block index − 16. The Dante inputs feeding that block are saved, cleared and
+        /// map to block index − 16. The module's Dante inputs feeding that block are saved, cleared and
         /// disabled, then restored on re-enable, in the same way as
         /// LocalMixerValues_PropertyChanged.
         /// </summary>
@@ -1276,7 +1294,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 var extIndex = index - _danteRtmInBtnList.Count;
                 var isChecked = (sender as NotifyValue<bool>).Value;
-                for (var i = 0; i < _localAecMixerData.ExtMixerValues[extIndex].Length; i++)
+                for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
                     var wasEnabled = _danteInBtnList[i].Enabled;
                     if (_localAecMixerData.ExtMixerValues[extIndex][i].Value && isChecked)
@@ -1432,6 +1450,8 @@ namespace Ixdenex.app.View.SimpleView
         public override void ViewDispose()
         {
             base.ViewDispose();
+            // Unbinding through the setter removes every handler this view put on its data.
+            ViewData = null;
             Dispose();
         }
 
@@ -1549,7 +1569,7 @@ namespace Ixdenex.app.View.SimpleView
                     // With neither ducker nor SPL routed, every Dante input that is not sent
                     // remotely is enabled again, and any that were disabled get their saved state
                     // back.
-                    for (var index = 0; index < BasicConfig.ModuleInfo.InChnnNum; index++)
+                    for (var index = 0; index < BasicConfig.ModuleInfo.InDigitChnNum; index++)
                     {
                         var wasEnabled = _danteInBtnList[index].Enabled;
                         var isRemote = _localAecMixerData.DanteRemoteMixerValues[index].Value;

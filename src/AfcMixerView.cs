@@ -254,10 +254,11 @@ namespace Ixdenex.app.View.SimpleView
             get => _afcMixerData;
             set
             {
-                // UpdateParam runs only when a different data object is assigned. Assigning the
-                // same one again does nothing here.
+                // UpdateParam runs only when a different data object is assigned, after the
+                // previous one is unbound. Assigning the same one again does nothing here.
                 if (_afcMixerData != value)
                 {
+                    UnBindValue();
                     _afcMixerData = value;
                     UpdateParam();
                 }
@@ -281,12 +282,14 @@ namespace Ixdenex.app.View.SimpleView
                     // enabled.
                     foreach (var item in _afcMixerData.MixerValues)
                     {
+                        item.PropertyChanged -= afcMixerData_PropertyChanged;
                         item.PropertyChanged += afcMixerData_PropertyChanged;
                     }
                     foreach (var item in _afcMixerData.DanteMixerValues)
                     {
                         // DanteMixerValues may hold null slots, and those are skipped.
                         if (item == null) continue;
+                        item.PropertyChanged -= afcMixerData_PropertyChanged;
                         item.PropertyChanged += afcMixerData_PropertyChanged;
                     }
                 }
@@ -739,6 +742,13 @@ namespace Ixdenex.app.View.SimpleView
                     }
                 }
 
+                if (_allMixerViewData != null)
+                {
+                    checkedButton_USB.IsChecked = _afcMixerData.UsbMixerValue;
+                    // Requires MixerValues with at least 18 rows and 17 columns.
+                    checkedButton_TEL.IsChecked = _allMixerViewData.MixerValues[17][16];
+                }
+
                 // Every bound button repaints when its value changes. The -= first avoids a second
                 // subscription on repeated runs.
                 for (var i = 0; i < _allButtonList.Count; i++)
@@ -751,13 +761,6 @@ namespace Ixdenex.app.View.SimpleView
                 }
 
                 IsShowColseBox = !BasicConfig.ModuleInfo.IsHaveAEC;
-            }
-
-            if (_allMixerViewData != null)
-            {
-                checkedButton_USB.IsChecked = _afcMixerData.UsbMixerValue;
-                // Requires MixerValues with at least 18 rows and 17 columns.
-                checkedButton_TEL.IsChecked = _allMixerViewData.MixerValues[17][16];
             }
 
             // The handlers run with a null sender to apply locks and output enablement for the
@@ -794,7 +797,10 @@ namespace Ixdenex.app.View.SimpleView
 
             // This draws at once on a temporary Graphics, and Invalidate then queues a full
             // repaint.
-            UpdateBtn(index, CreateGraphics());
+            using (var graphics = CreateGraphics())
+            {
+                UpdateBtn(index, graphics);
+            }
 
             Invalidate();
         }
@@ -1086,8 +1092,8 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_afcMixerData != null)
             {
-                // Removes the handlers added in BindValue so the data objects stop calling into
-                // this view.
+                // Removes the handlers added in BindValue, UpdateParam and the ViewData setter so
+                // the data objects stop calling into this view.
                 _afcMixerData.DuckerMixerValues.PropertyChanged -= DuckerMixerValues_PropertyChanged;
                 _afcMixerData.DuckerMixerValues.PropertyChanged -= AutoMixerValues_PropertyChanged;
                 _afcMixerData.SplMixerValues.PropertyChanged -= SPLMixerValues_PropertyChanged;
@@ -1110,6 +1116,25 @@ namespace Ixdenex.app.View.SimpleView
                 {
                     _afcMixerData.EQFilter[i].Gain.PropertyChanged -= EQ_PropertyChanged;
                     _afcMixerData.EQFilter[i].Freq.PropertyChanged -= EQ_PropertyChanged;
+                    _afcMixerData.EQFilter[i].QValue.PropertyChanged -= EQ_PropertyChanged;
+                    _afcMixerData.EQFilter[i].FType.PropertyChanged -= Resonance_Changed;
+                }
+
+                _afcMixerData.AfcLevel.PropertyChanged -= ANSLevel_PropertyChanged;
+                _afcMixerData.AfcType.PropertyChanged -= AfcType_PropertyChanged;
+                foreach (var item in _afcMixerData.MixerValues)
+                {
+                    item.PropertyChanged -= afcMixerData_PropertyChanged;
+                }
+                foreach (var item in _afcMixerData.DanteMixerValues)
+                {
+                    if (item != null)
+                        item.PropertyChanged -= afcMixerData_PropertyChanged;
+                }
+                foreach (var button in _allButtonList)
+                {
+                    if (button.IsChecked != null)
+                        button.IsChecked.PropertyChanged -= AllButtonList_IsChecked_Changed;
                 }
             }
         }
@@ -1164,7 +1189,7 @@ namespace Ixdenex.app.View.SimpleView
                 ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource)[i].Name = _levelName[i];
             }
             _levelDic.Clear();
-            for (var i = 1; i < _levelName.Length; i++)
+            for (var i = 0; i < _levelName.Length; i++)
             {
                 _levelDic.Add((short)i, _levelName[i]);
             }
@@ -1435,7 +1460,7 @@ namespace Ixdenex.app.View.SimpleView
             }
             else
             {
-                for (var i = 0; i < BasicConfig.ModuleInfo.InChnnNum; i++)
+                for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
                     bool tmp = _danteMixButtonList[i].Enabled;
 

@@ -274,6 +274,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 if (_ansMixerViewData != value)
                 {
+                    UnBindValue();
                     _ansMixerViewData = value;
                     UpdateParam();
                 }
@@ -293,17 +294,6 @@ namespace Ixdenex.app.View.SimpleView
                 // _allMixerViewData is non-null.
                 _allMixerViewData = GetAllMixDataView();
                 AnsMixerViewData = (InAnsMixerViewData)value;
-                if (_ansMixerViewData != null)
-                {
-                    foreach (var temp in _ansMixerViewData.MixerValues)
-                    {
-                        temp.PropertyChanged += ansMixerViewData_PropertyChanged;
-                    }
-                    foreach (var temp in _ansMixerViewData.DanteMixerValues.Where(temp => temp != null))
-                    {
-                        temp.PropertyChanged += ansMixerViewData_PropertyChanged;
-                    }
-                }
             }
         }
 
@@ -655,6 +645,10 @@ namespace Ixdenex.app.View.SimpleView
 
         private void IsOutButtonEnabledd()
         {
+            if (_ansMixerViewData == null)
+            {
+                return;
+            }
             var reslut = false;
             if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
             {
@@ -711,9 +705,9 @@ namespace Ixdenex.app.View.SimpleView
 
         private void UpdateParam()
         {
-            // The setter has already stored the new data, so this unbinds from the new object.
-            // Together with BindValue at the end, it keeps exactly one subscription per handler
-            // when UpdateParam runs again for the same data.
+            // The setter has already unbound the previous data and stored the new one, so this
+            // unbinds from the new object. Together with BindValue at the end, it keeps exactly
+            // one subscription per handler when UpdateParam runs again for the same data.
             UnBindValue();
             _checkedButtonUsb.Visible = BasicConfig.ModuleInfo.IsHaveUSB;
             _checkedButtonTel.Visible = BasicConfig.ModuleInfo.IsHaveTEL;
@@ -834,7 +828,10 @@ namespace Ixdenex.app.View.SimpleView
                     return;
                 }
                 // Repaints only this button at once; Invalidate then schedules the full repaint.
-                UpdateBtn(res1, CreateGraphics());
+                using (var graphics = CreateGraphics())
+                {
+                    UpdateBtn(res1, graphics);
+                }
                 Invalidate();
             }
         }
@@ -933,6 +930,14 @@ namespace Ixdenex.app.View.SimpleView
                 {
                     _ansMixerViewData.InputChanName[i].PropertyChanged += ansMixerView_PropertyChanged;
                 }
+                foreach (var temp in _ansMixerViewData.MixerValues)
+                {
+                    temp.PropertyChanged += ansMixerViewData_PropertyChanged;
+                }
+                foreach (var temp in _ansMixerViewData.DanteMixerValues.Where(temp => temp != null))
+                {
+                    temp.PropertyChanged += ansMixerViewData_PropertyChanged;
+                }
             }
         }
 
@@ -955,6 +960,21 @@ namespace Ixdenex.app.View.SimpleView
                 for (var i = 0; i < _myCheckButtonList.Count; i++)
                 {
                     _ansMixerViewData.InputChanName[i].PropertyChanged -= ansMixerView_PropertyChanged;
+                }
+                foreach (var temp in _ansMixerViewData.MixerValues)
+                {
+                    temp.PropertyChanged -= ansMixerViewData_PropertyChanged;
+                }
+                foreach (var temp in _ansMixerViewData.DanteMixerValues.Where(temp => temp != null))
+                {
+                    temp.PropertyChanged -= ansMixerViewData_PropertyChanged;
+                }
+                // UpdateParam subscribes these.
+                _ansMixerViewData.AnsLevel.PropertyChanged -= ANSLevel_PropertyChanged;
+                foreach (var button in _allButtonList)
+                {
+                    if (button.IsChecked != null)
+                        button.IsChecked.PropertyChanged -= AllButtonList_IsChecked_Changed;
                 }
             }
         }
@@ -1368,7 +1388,7 @@ namespace Ixdenex.app.View.SimpleView
             }
             else
             {
-                for (var i = 0; i < BasicConfig.ModuleInfo.InChnnNum; i++)
+                for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
 
                     var tmpEnable = _danteInBtnList[i].Enabled;

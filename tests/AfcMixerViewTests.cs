@@ -87,6 +87,12 @@ namespace Ixdenex.Tests
         }
 
         [Fact]
+        public void DanteInputsPastTheLocalCountAreGivenBack()
+        {
+            AssertSplGivesBackDanteInputsPastTheLocalCount<AfcMixerView, InAfcMixerViewData>("_danteMixButtonList", "checkedButton_SPL");
+        }
+
+        [Fact]
         public void TheDuckerLocksAutoMixedInputsOnAModuleWithAnAutoMixer()
         {
             var module = FileModule();

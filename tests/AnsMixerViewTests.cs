@@ -65,6 +65,12 @@ namespace Ixdenex.Tests
         }
 
         [Fact]
+        public void DanteInputsPastTheLocalCountAreGivenBack()
+        {
+            AssertSplGivesBackDanteInputsPastTheLocalCount<AnsMixerView, InAnsMixerViewData>("_danteInBtnList", "_myCheckButtonSpl");
+        }
+
+        [Fact]
         public void TheDuckerPutsAutoMixedInputsOntoAnsOnAModuleWithAnAutoMixer()
         {
             var module = FileModule();

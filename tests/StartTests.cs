@@ -90,6 +90,27 @@ namespace Ixdenex.Tests
         }
 
         [Fact]
+        public void RebindingOrClosingLeavesNoHandlerTwiceOrBehind()
+        {
+            foreach (var view in MainWindow().Controls[0].Controls.Cast<BaseView>().ToList())
+            {
+                var data = view.ViewData;
+                var bound = Handlers(data);
+                view.ViewData = data;
+                Assert.Equal(bound, Handlers(data));
+
+                view.ViewData = (IViewData)System.Activator.CreateInstance(data.GetType());
+                view.ViewData = null;
+                Assert.Equal(0, Handlers(data));
+                view.ViewData = data;
+                Assert.Equal(bound, Handlers(data));
+
+                view.ViewDispose();
+                Assert.Equal(0, Handlers(data));
+            }
+        }
+
+        [Fact]
         public void TheLayoutFollowsTheModule()
         {
             var aec = View<AecMixView>(FileModule(), typeof(AecViewData));

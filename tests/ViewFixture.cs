@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Ixdenex.app;
 using Ixdenex.app.Lib;
 using Ixdenex.app.Service;
+using Ixdenex.app.View.SimpleView;
 using Ixdenex.bas.Configuration;
 using Ixdenex.bas.Manager;
 using Ixdenex.bas.NetData;
@@ -137,6 +138,46 @@ namespace Ixdenex.Tests
         {
             ClickAt(box, new Point(5, 5));
             Field<ContextMenuStrip>(box, "_itemList").Items.Cast<ToolStripItem>().Single(i => i.Text == name).PerformClick();
+        }
+
+        /// <summary>
+        /// On a module with more Dante than local inputs, SPL takes a Dante input that is its source
+        /// off the mix, and gives it back when it goes off.
+        /// </summary>
+        protected void AssertSplGivesBackDanteInputsPastTheLocalCount<TView, TData>(string danteList, string spl)
+            where TView : BaseView, new() where TData : InMixerViewData
+        {
+            var module = FileModule();
+            module.InChnnNum = 8;
+            var view = View<TView>(module, typeof(TData));
+            var data = (TData)view.ViewData;
+            var dante = Button(view, danteList, 10);
+            data.InAncMixerValues[10].Value = true;
+            Click(view, dante);
+
+            Click(view, Button(view, spl));
+            Assert.False(dante.Enabled);
+            Click(view, Button(view, spl));
+            Assert.True(dante.Enabled);
+            Assert.True(data.DanteMixerValues[10].Value);
+        }
+
+        /// <summary>
+        /// How many handlers the values of a data object hold, its arrays and lists included.
+        /// </summary>
+        protected static int Handlers(object data)
+        {
+            if (data is IEnumerable items)
+            {
+                return items.Cast<object>().Sum(Handlers);
+            }
+            var type = data.GetType();
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(NotifyValue<>))
+            {
+                var handlers = (Delegate)type.GetField("PropertyChanged", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(data);
+                return handlers?.GetInvocationList().Length ?? 0;
+            }
+            return type.GetProperties().Sum(p => Handlers(p.GetValue(data)));
         }
 
         protected static bool SentToDevice()

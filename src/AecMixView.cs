@@ -1279,8 +1279,8 @@ namespace Ixdenex.app.View.SimpleView
 
         /// <summary>
         /// Indices below 16 make a Dante channel either local or remote, never both. Higher indices
-        /// map to block index − 16. The module's Dante inputs feeding that block are saved, cleared and
-        /// disabled, then restored on re-enable, in the same way as
+        /// map to block index − 16. The module's Dante inputs feeding that block are saved, cleared
+        /// and disabled, then restored on re-enable, in the same way as
         /// LocalMixerValues_PropertyChanged.
         /// </summary>
         private void DanteMixerValues_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -85,7 +85,7 @@ namespace Ixdenex.app.View.SimpleView
 			// uPanel1
 			// 
 			this.uPanel1.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
-			this.uPanel1.IsDisplay3DBoder = false;
+			this.uPanel1.IsDisplay3DBorder = false;
 			this.uPanel1.IsOpenSign = false;
 			this.uPanel1.Location = new System.Drawing.Point(122, 22);
 			this.uPanel1.Name = "uPanel1";
@@ -105,7 +105,7 @@ namespace Ixdenex.app.View.SimpleView
 			// uPanel2
 			// 
 			this.uPanel2.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
-			this.uPanel2.IsDisplay3DBoder = false;
+			this.uPanel2.IsDisplay3DBorder = false;
 			this.uPanel2.IsOpenSign = false;
 			this.uPanel2.Location = new System.Drawing.Point(228, 41);
 			this.uPanel2.Name = "uPanel2";
@@ -136,7 +136,7 @@ namespace Ixdenex.app.View.SimpleView
 			// uPanel3
 			// 
 			this.uPanel3.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
-			this.uPanel3.IsDisplay3DBoder = false;
+			this.uPanel3.IsDisplay3DBorder = false;
 			this.uPanel3.IsOpenSign = false;
 			this.uPanel3.Location = new System.Drawing.Point(718, 33);
 			this.uPanel3.Name = "uPanel3";
@@ -158,7 +158,7 @@ namespace Ixdenex.app.View.SimpleView
 			this.comboBox_level.CheckedBackPic = global::Ixdenex.app.Properties.Resources.ComboBox_Unchecked_Sence1;
 			this.comboBox_level.ControlId = ((ushort)(0));
 			this.comboBox_level.DataSource = null;
-			this.comboBox_level.DorpDownSelectItem = null;
+			this.comboBox_level.DropDownSelectItem = null;
 			this.comboBox_level.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
 			this.comboBox_level.ForeColor = System.Drawing.Color.White;
 			this.comboBox_level.IsExternalPaint = false;
@@ -202,7 +202,7 @@ namespace Ixdenex.app.View.SimpleView
 			this.comboBox_ns_level.CheckedBackPic = global::Ixdenex.app.Properties.Resources.ComboBox_Unchecked_Sence;
 			this.comboBox_ns_level.ControlId = ((ushort)(0));
 			this.comboBox_ns_level.DataSource = null;
-			this.comboBox_ns_level.DorpDownSelectItem = null;
+			this.comboBox_ns_level.DropDownSelectItem = null;
 			this.comboBox_ns_level.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
 			this.comboBox_ns_level.ForeColor = System.Drawing.Color.White;
 			this.comboBox_ns_level.IsExternalPaint = false;

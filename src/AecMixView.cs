@@ -231,7 +231,7 @@ namespace Ixdenex.app.View.SimpleView
             get { return _localAecMixerData; }
             set
             {
-                _allMixerViewData = GetAllMixDataView();
+                _allMixerViewData = GetAllMixerViewData();
                 if (_localAecMixerData != value)
                 {
                     // Subscriptions made by BindValue on the previous data are removed before
@@ -260,8 +260,8 @@ namespace Ixdenex.app.View.SimpleView
                         {
                             item.PropertyChanged -= ExtMixerBypass_PropertyChanged;
                         }
-                        _localAecMixerData.InDuckerrouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
-                        _localAecMixerData.InAnCrouter.PropertyChanged -= InANCMixerView_PropertyChanged;
+                        _localAecMixerData.InDuckerRouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
+                        _localAecMixerData.InAncRouter.PropertyChanged -= InANCMixerView_PropertyChanged;
                         foreach (var item in _localAecMixerData.DanteMixerValues)
                         {
                             if (item != null)
@@ -390,8 +390,8 @@ namespace Ixdenex.app.View.SimpleView
                                 item.PropertyChanged += Dante_RemoteMixerValues_PropertyChanged;
                             }
                         }
-                        _localAecMixerData.InDuckerrouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
-                        _localAecMixerData.InAnCrouter.PropertyChanged += InANCMixerView_PropertyChanged;
+                        _localAecMixerData.InDuckerRouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
+                        _localAecMixerData.InAncRouter.PropertyChanged += InANCMixerView_PropertyChanged;
 
                         // The handler is removed before the combo values are set, so the
                         // assignment does not trigger it, and so that adding it again afterwards
@@ -441,13 +441,13 @@ namespace Ixdenex.app.View.SimpleView
                                 item.PropertyChanged += localAECMixerData_PropertyChanged;
                         }
                     }
-                    IsShowColseBox = !BasicConfig.ModuleInfo.IsHaveANS;
+                    IsShowCloseBox = !BasicConfig.ModuleInfo.IsHaveANS;
                     AutoLayOut();
                     BindValue();
                     // Input enables run first because they may clear local values, and
-                    // IsOutButtonEnabledd decides output enables from those values.
+                    // IsOutButtonEnabled decides output enables from those values.
                     IsMyCheckButtonApEnable();
-                    IsOutButtonEnabledd();
+                    IsOutButtonEnabled();
                     InDuckerMixerView_PropertyChanged(null, null);
                     InANCMixerView_PropertyChanged(null, null);
                 }
@@ -457,7 +457,7 @@ namespace Ixdenex.app.View.SimpleView
         public AllMixerViewData AllMixerViewData
         {
             // The getter asks ViewDataService every time instead of returning the cached field.
-            get { return GetAllMixDataView(); }
+            get { return GetAllMixerViewData(); }
             set
             {
                 if (_allMixerViewData != value)
@@ -488,7 +488,7 @@ namespace Ixdenex.app.View.SimpleView
             // RemoveEmptyEntries drops empty items, so "a,,b" yields two names and the pairing
             // shifts down.
             _levelName = Resources.InAECView_AECLevel.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            var levelItems = new List<DorpDownPair<string, object>>();
+            var levelItems = new List<DropDownPair<string, object>>();
             var levelValues = new short[]
             {
                 160,
@@ -499,7 +499,7 @@ namespace Ixdenex.app.View.SimpleView
             // storing any other numeric type would throw.
             for (var i = 0; i < _levelName.Length; i++)
             {
-                var item = new DorpDownPair<string, object>(_levelName[i], levelValues[i]);
+                var item = new DropDownPair<string, object>(_levelName[i], levelValues[i]);
                 levelItems.Add(item);
 				_levelDic.Add(levelValues[i], _levelName[i]);
 			}
@@ -508,10 +508,10 @@ namespace Ixdenex.app.View.SimpleView
 
             _levelNsDic.Clear();
             _levelNsName = Resources.InAECView_ANSLevel.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            var nsItems = new List<DorpDownPair<string, object>>();
+            var nsItems = new List<DropDownPair<string, object>>();
             for (var i = 0; i < _levelNsName.Length; i++)
             {
-                var item = new DorpDownPair<string, object>(_levelNsName[i], (short)(i * 6));
+                var item = new DropDownPair<string, object>(_levelNsName[i], (short)(i * 6));
                 nsItems.Add(item);
 				_levelNsDic.Add(i * 6, _levelNsName[i]);
 			}
@@ -533,7 +533,7 @@ namespace Ixdenex.app.View.SimpleView
         {
             // The Dante columns appear only when the module has Dante and a second DSP.
             _isHaveDante1616 = BasicConfig.ModuleInfo.IsHaveDante && BasicConfig.ModuleInfo.IsHaveDoubleDsp;
-            Uiinit();
+            UiInit();
             var gap = 5;
             var x = 8;
             var panelWidth = pnlLocalIn.Width;
@@ -653,9 +653,9 @@ namespace Ixdenex.app.View.SimpleView
         }
 
         /// <summary>
-        /// The uiinit.
+        /// Places the column labels and the buttons of every column.
         /// </summary>
-        private void Uiinit()
+        private void UiInit()
         {
 			// The label x positions sit 115 px apart to line up over the button columns, which
 			// start at 12, 127, 242, 357, 472 and 587.
@@ -912,8 +912,8 @@ namespace Ixdenex.app.View.SimpleView
         }
 
         /// <summary>
-        /// Every subscription added here must be matched in UnBindValue. InAnCrouter and
-        /// InDuckerrouter are also subscribed in the ViewData setter, so each of their handlers is
+        /// Every subscription added here must be matched in UnBindValue. InAncRouter and
+        /// InDuckerRouter are also subscribed in the ViewData setter, so each of their handlers is
         /// attached twice.
         /// </summary>
         private void BindValue()
@@ -923,8 +923,8 @@ namespace Ixdenex.app.View.SimpleView
                 _localAecMixerData.DuckerMixerValues.PropertyChanged += InDuckerMixerView_PropertyChanged;
                 _localAecMixerData.DuckerMixerValues.PropertyChanged += InAutoMixerView_PropertyChanged;
                 _localAecMixerData.SplMixerValues.PropertyChanged += InANCMixerView_PropertyChanged;
-                _localAecMixerData.InAnCrouter.PropertyChanged += InANCMixerView_PropertyChanged;
-                _localAecMixerData.InDuckerrouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
+                _localAecMixerData.InAncRouter.PropertyChanged += InANCMixerView_PropertyChanged;
+                _localAecMixerData.InDuckerRouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
                 for (var i = 0; i < _localAecMixerData.InAutoMixerValues.Length; i++)
                 {
                     _localAecMixerData.InAutoMixerValues[i].PropertyChanged += InAutoMixerView_PropertyChanged;
@@ -1019,8 +1019,8 @@ namespace Ixdenex.app.View.SimpleView
                 _localAecMixerData.DuckerMixerValues.PropertyChanged -= InDuckerMixerView_PropertyChanged;
                 _localAecMixerData.DuckerMixerValues.PropertyChanged -= InAutoMixerView_PropertyChanged;
                 _localAecMixerData.SplMixerValues.PropertyChanged -= InANCMixerView_PropertyChanged;
-                _localAecMixerData.InAnCrouter.PropertyChanged -= InANCMixerView_PropertyChanged;
-                _localAecMixerData.InDuckerrouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
+                _localAecMixerData.InAncRouter.PropertyChanged -= InANCMixerView_PropertyChanged;
+                _localAecMixerData.InDuckerRouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
                 for (var i = 0; i < _localAecMixerData.InAutoMixerValues.Length; i++)
                 {
                     _localAecMixerData.InAutoMixerValues[i].PropertyChanged -= InAutoMixerView_PropertyChanged;
@@ -1051,9 +1051,9 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_localAecMixerData != null)
             {
-                if (((List<DorpDownPair<string, object>>)comboBox_ns_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecNsLevel.Value) != null)
+                if (((List<DropDownPair<string, object>>)comboBox_ns_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecNsLevel.Value) != null)
                 {
-                    comboBox_ns_level.DorpDownSelectItem = ((List<DorpDownPair<string, object>>)comboBox_ns_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecNsLevel.Value);
+                    comboBox_ns_level.DropDownSelectItem = ((List<DropDownPair<string, object>>)comboBox_ns_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecNsLevel.Value);
                 }
             }
         }
@@ -1065,9 +1065,9 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_localAecMixerData != null)
             {
-                if (((List<DorpDownPair<string, object>>)comboBox_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecLevel.Value) != null)
+                if (((List<DropDownPair<string, object>>)comboBox_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecLevel.Value) != null)
                 {
-                    comboBox_level.DorpDownSelectItem = ((List<DorpDownPair<string, object>>)comboBox_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecLevel.Value);
+                    comboBox_level.DropDownSelectItem = ((List<DropDownPair<string, object>>)comboBox_level.DataSource).Find(d => (short)d.Value == _localAecMixerData.AecLevel.Value);
                 }
             }
         }
@@ -1078,7 +1078,7 @@ namespace Ixdenex.app.View.SimpleView
         /// inputs, the ducker, or SPL. GetRange throws if either channel count exceeds the length
         /// of its array.
         /// </summary>
-        private void IsOutButtonEnabledd()
+        private void IsOutButtonEnabled()
         {
             if (_localAecMixerData != null)
             {
@@ -1125,14 +1125,14 @@ namespace Ixdenex.app.View.SimpleView
         private void localAECMixerData_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         /// <summary>
         /// Resolves AllMixerViewData by name in this view's namespace within the executing
         /// assembly. If no such type exists, GetType returns null.
         /// </summary>
-        private AllMixerViewData GetAllMixDataView()
+        private AllMixerViewData GetAllMixerViewData()
         {
             var viewDataType = Assembly.GetExecutingAssembly().GetType($"{GetType().Namespace}.AllMixerViewData");
             return ViewDataService.GetViewData(viewDataType) as AllMixerViewData;
@@ -1185,7 +1185,7 @@ namespace Ixdenex.app.View.SimpleView
                         if (DevManager.CurrentVertex != null)
                         {
                             // The vertex is flagged before the model value is cleared, the same
-                            // order used in IsOutButtonEnabledd.
+                            // order used in IsOutButtonEnabled.
                             DevManager.CurrentVertex.IsSendToDevice = true;
                         }
                         _localAecMixerData.LocalMixerValues[remoteCount + bypassIndex].Value = false;
@@ -1414,9 +1414,9 @@ namespace Ixdenex.app.View.SimpleView
 				_levelDic.Add(levelValues[i], _levelName[i]);
 			}
 
-			for (var i = 0; i < ((List<DorpDownPair<string, object>>)comboBox_level.DataSource).Count; i++)
+			for (var i = 0; i < ((List<DropDownPair<string, object>>)comboBox_level.DataSource).Count; i++)
 			{
-				((List<DorpDownPair<string, object>>)comboBox_level.DataSource)[i].Name = _levelName[i];
+				((List<DropDownPair<string, object>>)comboBox_level.DataSource)[i].Name = _levelName[i];
 			}
 
             _levelNsDic.Clear();
@@ -1426,20 +1426,20 @@ namespace Ixdenex.app.View.SimpleView
                 _levelNsDic.Add(i * 6, _levelNsName[i]);
             }
 
-            for (var i = 0; i < ((List<DorpDownPair<string, object>>)comboBox_ns_level.DataSource).Count; i++)
+            for (var i = 0; i < ((List<DropDownPair<string, object>>)comboBox_ns_level.DataSource).Count; i++)
 			{
-				((List<DorpDownPair<string, object>>)comboBox_ns_level.DataSource)[i].Name =
+				((List<DropDownPair<string, object>>)comboBox_ns_level.DataSource)[i].Name =
 					 _levelNsName[i];
 			}
             // MyText is refreshed explicitly, because renaming the item alone does not update the
             // displayed text.
-            if (comboBox_ns_level.DorpDownSelectItem != null)
+            if (comboBox_ns_level.DropDownSelectItem != null)
             {
-                comboBox_ns_level.MyText = comboBox_ns_level.DorpDownSelectItem.Name;
+                comboBox_ns_level.MyText = comboBox_ns_level.DropDownSelectItem.Name;
             }
-            if (comboBox_level.DorpDownSelectItem != null)
+            if (comboBox_level.DropDownSelectItem != null)
             {
-                comboBox_level.MyText = comboBox_level.DorpDownSelectItem.Name;
+                comboBox_level.MyText = comboBox_level.DropDownSelectItem.Name;
             }
             AECLevel_PropertyChanged(null, null);
             AECNsLevel_PropertyChanged(null, null);
@@ -1457,7 +1457,7 @@ namespace Ixdenex.app.View.SimpleView
 
         /// <summary>
         /// &amp;&amp; binds tighter than ||, so SPL is enabled when block 2 has a source and is not
-        /// bypassed, or when InAnCrouter is below 255. For example, with the router at 255 and
+        /// bypassed, or when InAncRouter is below 255. For example, with the router at 255 and
         /// block 2 bypassed, SPL is disabled.
         /// </summary>
         private void InANCMixerView_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -1466,23 +1466,23 @@ namespace Ixdenex.app.View.SimpleView
             {
                 _checkedButtonList[18].Enabled =
                     Array.Exists(_localAecMixerData.ExtMixerValues[2], d => d.Value) &&
-                    !_localAecMixerData.ExtBypass[2].Value || _localAecMixerData.InAnCrouter.Value < 255;
+                    !_localAecMixerData.ExtBypass[2].Value || _localAecMixerData.InAncRouter.Value < 255;
             }
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         private void InDuckerMixerView_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (_localAecMixerData != null)
             {
-                // Same rule as SPL, using block 1 and InDuckerrouter.
+                // Same rule as SPL, using block 1 and InDuckerRouter.
                 _checkedButtonList[17].Enabled =
                     Array.Exists(_localAecMixerData.ExtMixerValues[1], d => d.Value) &&
-                    !_localAecMixerData.ExtBypass[1].Value || _localAecMixerData.InDuckerrouter.Value < 255;
+                    !_localAecMixerData.ExtBypass[1].Value || _localAecMixerData.InDuckerRouter.Value < 255;
             }
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         /// <summary>
@@ -1492,7 +1492,7 @@ namespace Ixdenex.app.View.SimpleView
         private void InAutoMixerView_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         /// <summary>

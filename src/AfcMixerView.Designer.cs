@@ -72,7 +72,7 @@ namespace Ixdenex.app.View.SimpleView
             // uPanel1
             // 
             this.uPanel1.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
-            this.uPanel1.IsDisplay3DBoder = false;
+            this.uPanel1.IsDisplay3DBorder = false;
             this.uPanel1.IsOpenSign = false;
             this.uPanel1.Location = new System.Drawing.Point(126, 36);
             this.uPanel1.Name = "uPanel1";
@@ -98,12 +98,12 @@ namespace Ixdenex.app.View.SimpleView
             this.checkedButton4.CheckText = null;
             this.checkedButton4.ControlId = ((ushort)(0));
             this.checkedButton4.Cursor = System.Windows.Forms.Cursors.Default;
-            this.checkedButton4.DefalutColor = System.Drawing.Color.Red;
+            this.checkedButton4.DefaultColor = System.Drawing.Color.Red;
             this.checkedButton4.EnterColor = System.Drawing.Color.Gray;
             this.checkedButton4.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
             this.checkedButton4.ForeColor = System.Drawing.Color.Black;
-            this.checkedButton4.ImageLeftRightSpiltWidth = 5;
-            this.checkedButton4.IsAutoSpiltStretchGb = true;
+            this.checkedButton4.ImageLeftRightSplitWidth = 5;
+            this.checkedButton4.IsAutoSplitStretchGb = true;
             this.checkedButton4.IsChangeMvColor = false;
             this.checkedButton4.IsExternalPaint = false;
             this.checkedButton4.IsSetp = false;
@@ -113,7 +113,7 @@ namespace Ixdenex.app.View.SimpleView
             this.checkedButton4.MyText = "SPL";
             this.checkedButton4.Name = "checkedButton4";
             this.checkedButton4.ShowCheckedPic = true;
-            this.checkedButton4.ShowMytext = true;
+            this.checkedButton4.ShowMyText = true;
             this.checkedButton4.ShowPic = true;
             this.checkedButton4.ShowRound = false;
             this.checkedButton4.ShowText = true;
@@ -140,12 +140,12 @@ namespace Ixdenex.app.View.SimpleView
             this.checkedButton7.CheckText = null;
             this.checkedButton7.ControlId = ((ushort)(0));
             this.checkedButton7.Cursor = System.Windows.Forms.Cursors.Default;
-            this.checkedButton7.DefalutColor = System.Drawing.Color.Red;
+            this.checkedButton7.DefaultColor = System.Drawing.Color.Red;
             this.checkedButton7.EnterColor = System.Drawing.Color.Gray;
             this.checkedButton7.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
             this.checkedButton7.ForeColor = System.Drawing.Color.Black;
-            this.checkedButton7.ImageLeftRightSpiltWidth = 5;
-            this.checkedButton7.IsAutoSpiltStretchGb = true;
+            this.checkedButton7.ImageLeftRightSplitWidth = 5;
+            this.checkedButton7.IsAutoSplitStretchGb = true;
             this.checkedButton7.IsChangeMvColor = false;
             this.checkedButton7.IsExternalPaint = false;
             this.checkedButton7.IsSetp = false;
@@ -155,7 +155,7 @@ namespace Ixdenex.app.View.SimpleView
             this.checkedButton7.MyText = "AutoMixer";
             this.checkedButton7.Name = "checkedButton7";
             this.checkedButton7.ShowCheckedPic = true;
-            this.checkedButton7.ShowMytext = true;
+            this.checkedButton7.ShowMyText = true;
             this.checkedButton7.ShowPic = true;
             this.checkedButton7.ShowRound = false;
             this.checkedButton7.ShowText = true;
@@ -181,12 +181,12 @@ namespace Ixdenex.app.View.SimpleView
             this.checkedButton12.CheckText = null;
             this.checkedButton12.ControlId = ((ushort)(0));
             this.checkedButton12.Cursor = System.Windows.Forms.Cursors.Default;
-            this.checkedButton12.DefalutColor = System.Drawing.Color.Red;
+            this.checkedButton12.DefaultColor = System.Drawing.Color.Red;
             this.checkedButton12.EnterColor = System.Drawing.Color.Gray;
             this.checkedButton12.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
             this.checkedButton12.ForeColor = System.Drawing.Color.Black;
-            this.checkedButton12.ImageLeftRightSpiltWidth = 5;
-            this.checkedButton12.IsAutoSpiltStretchGb = true;
+            this.checkedButton12.ImageLeftRightSplitWidth = 5;
+            this.checkedButton12.IsAutoSplitStretchGb = true;
             this.checkedButton12.IsChangeMvColor = false;
             this.checkedButton12.IsExternalPaint = false;
             this.checkedButton12.IsSetp = false;
@@ -196,7 +196,7 @@ namespace Ixdenex.app.View.SimpleView
             this.checkedButton12.MyText = "Ducker";
             this.checkedButton12.Name = "checkedButton12";
             this.checkedButton12.ShowCheckedPic = true;
-            this.checkedButton12.ShowMytext = true;
+            this.checkedButton12.ShowMyText = true;
             this.checkedButton12.ShowPic = true;
             this.checkedButton12.ShowRound = false;
             this.checkedButton12.ShowText = true;
@@ -218,7 +218,7 @@ namespace Ixdenex.app.View.SimpleView
             this.comboBox_level.CheckedBackPic = ((System.Drawing.Image)(resources.GetObject("comboBox_level.CheckedBackPic")));
             this.comboBox_level.ControlId = ((ushort)(0));
             this.comboBox_level.DataSource = null;
-            this.comboBox_level.DorpDownSelectItem = null;
+            this.comboBox_level.DropDownSelectItem = null;
             this.comboBox_level.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
             this.comboBox_level.ForeColor = System.Drawing.Color.White;
             this.comboBox_level.IsExternalPaint = false;
@@ -251,7 +251,7 @@ namespace Ixdenex.app.View.SimpleView
             // uPanel2
             // 
             this.uPanel2.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
-            this.uPanel2.IsDisplay3DBoder = false;
+            this.uPanel2.IsDisplay3DBorder = false;
             this.uPanel2.IsOpenSign = false;
             this.uPanel2.Location = new System.Drawing.Point(586, 30);
             this.uPanel2.Name = "uPanel2";
@@ -347,7 +347,7 @@ namespace Ixdenex.app.View.SimpleView
             this._comboBoxLevel.CheckedBackPic = global::Ixdenex.app.Properties.Resources.ComboBox_Unchecked_Sence;
             this._comboBoxLevel.ControlId = ((ushort)(0));
             this._comboBoxLevel.DataSource = null;
-            this._comboBoxLevel.DorpDownSelectItem = null;
+            this._comboBoxLevel.DropDownSelectItem = null;
             this._comboBoxLevel.Font = global::Ixdenex.bas.Manager.DevManager.GlobalFont;
             this._comboBoxLevel.ForeColor = System.Drawing.Color.White;
             this._comboBoxLevel.IsExternalPaint = false;

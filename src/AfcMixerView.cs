@@ -172,10 +172,10 @@ namespace Ixdenex.app.View.SimpleView
             var f16 = new short[] { 16, 0, 32 };
 
             //模式选项
-            var source = new List<DorpDownPair<string, object>>();
+            var source = new List<DropDownPair<string, object>>();
             for (var i = 0; i < _modeName.Length; i++)
             {
-                var item = new DorpDownPair<string, object>(_modeName[i], f16[i]);
+                var item = new DropDownPair<string, object>(_modeName[i], f16[i]);
                 source.Add(item);
             }
 
@@ -273,7 +273,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 // This must be fetched before AfcMixerData is set. That setter runs UpdateParam,
                 // which reads _allMixerViewData for the TEL binding.
-                _allMixerViewData = GetAllMixDataView();
+                _allMixerViewData = GetAllMixerViewData();
                 AfcMixerData = (InAfcMixerViewData)value;
 
                 if (_afcMixerData != null)
@@ -566,7 +566,7 @@ namespace Ixdenex.app.View.SimpleView
         /// <summary>
         /// 设置配置面板上OUT声道按钮使能
         /// </summary>
-        private void IsOutButtonEnabledd()
+        private void IsOutButtonEnabled()
         {
             if (_afcMixerData != null)
             {
@@ -615,7 +615,7 @@ namespace Ixdenex.app.View.SimpleView
         /// <param name="e"></param>
         private void afcMixerData_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
         /// <summary>
         /// bypass 状态改变时混音输出使能
@@ -645,7 +645,7 @@ namespace Ixdenex.app.View.SimpleView
         /// <summary>
         /// 获取 AllMixerViewData
         /// </summary>
-        private AllMixerViewData GetAllMixDataView()
+        private AllMixerViewData GetAllMixerViewData()
         {
             // The type is looked up by name in this view's namespace within this assembly. With
             // throwOnError false a missing type gives null, and the as cast also yields null for
@@ -760,12 +760,12 @@ namespace Ixdenex.app.View.SimpleView
                     }
                 }
 
-                IsShowColseBox = !BasicConfig.ModuleInfo.IsHaveAEC;
+                IsShowCloseBox = !BasicConfig.ModuleInfo.IsHaveAEC;
             }
 
             // The handlers run with a null sender to apply locks and output enablement for the
             // values just bound.
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
             InANCMixerView_PropertyChanged(null, null);
             InDuckerMixerView_PropertyChanged(null, null);
             InAutoMixerView_PropertyChanged(null, null);
@@ -815,12 +815,12 @@ namespace Ixdenex.app.View.SimpleView
             if (_afcMixerData != null)
             {
                 //ANS等级
-                var q = _comboBoxLevel.DataSource as List<DorpDownPair<string, object>>;
+                var q = _comboBoxLevel.DataSource as List<DropDownPair<string, object>>;
                 // Values are boxed shorts from UpdateData, so the (short) cast holds. When no item
                 // matches AfcLevel, the selection is left unchanged.
                 if (q.Find(d => (short)d.Value == _afcMixerData.AfcLevel.Value) != null)
                 {
-                    _comboBoxLevel.DorpDownSelectItem = q.Find(d => (short)d.Value == _afcMixerData.AfcLevel.Value);
+                    _comboBoxLevel.DropDownSelectItem = q.Find(d => (short)d.Value == _afcMixerData.AfcLevel.Value);
                 }
             }
         }
@@ -845,10 +845,10 @@ namespace Ixdenex.app.View.SimpleView
             // Level names come from a comma-separated resource. Empty entries are dropped and each
             // name's value is its position, so "x,,y" gives x=0 and y=1.
             _levelName = Resources.InAfcView_level.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            var source = new List<DorpDownPair<string, object>>();
+            var source = new List<DropDownPair<string, object>>();
             for (var i = 0; i < _levelName.Length; i++)
             {
-                var item = new DorpDownPair<string, object>(_levelName[i], (short)i);
+                var item = new DropDownPair<string, object>(_levelName[i], (short)i);
                 source.Add(item);
                 _levelDic.Add((short)i, _levelName[i]);
             }
@@ -856,10 +856,10 @@ namespace Ixdenex.app.View.SimpleView
             #endregion
 
             #region 混音类型
-            source = new List<DorpDownPair<string, object>>();
+            source = new List<DropDownPair<string, object>>();
             for (var i = 0; i < _Type.Length; i++)
             {
-                var item = new DorpDownPair<string, object>(_Type[i], (short)i);
+                var item = new DropDownPair<string, object>(_Type[i], (short)i);
                 source.Add(item);
             }
             #endregion
@@ -1046,8 +1046,8 @@ namespace Ixdenex.app.View.SimpleView
                 _afcMixerData.DuckerMixerValues.PropertyChanged += DuckerMixerValues_PropertyChanged;
                 _afcMixerData.DuckerMixerValues.PropertyChanged += AutoMixerValues_PropertyChanged;
                 _afcMixerData.SplMixerValues.PropertyChanged += SPLMixerValues_PropertyChanged;
-                _afcMixerData.InAnCrouter.PropertyChanged += InANCMixerView_PropertyChanged;
-                _afcMixerData.InDuckerrouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
+                _afcMixerData.InAncRouter.PropertyChanged += InANCMixerView_PropertyChanged;
+                _afcMixerData.InDuckerRouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
                 _afcMixerData.ByPass.PropertyChanged += InAutoMixerView_PropertyChanged;
 
                 // The loop length comes from InAutoMixerValues, so InAncMixerValues and
@@ -1097,8 +1097,8 @@ namespace Ixdenex.app.View.SimpleView
                 _afcMixerData.DuckerMixerValues.PropertyChanged -= DuckerMixerValues_PropertyChanged;
                 _afcMixerData.DuckerMixerValues.PropertyChanged -= AutoMixerValues_PropertyChanged;
                 _afcMixerData.SplMixerValues.PropertyChanged -= SPLMixerValues_PropertyChanged;
-                _afcMixerData.InAnCrouter.PropertyChanged -= InANCMixerView_PropertyChanged;
-                _afcMixerData.InDuckerrouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
+                _afcMixerData.InAncRouter.PropertyChanged -= InANCMixerView_PropertyChanged;
+                _afcMixerData.InDuckerRouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
                 _afcMixerData.ByPass.PropertyChanged -= InAutoMixerView_PropertyChanged;
 
                 for (var j = 0; j < _afcMixerData.InAutoMixerValues.Length; j++)
@@ -1184,9 +1184,9 @@ namespace Ixdenex.app.View.SimpleView
             _levelName = Resources.InAfcView_level.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             // Names are replaced in place by position. The resource must have at least as many
             // entries as the list built in UpdateData.
-            for (var i = 0; i < ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource).Count; i++)
+            for (var i = 0; i < ((List<DropDownPair<string, object>>)_comboBoxLevel.DataSource).Count; i++)
             {
-                ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource)[i].Name = _levelName[i];
+                ((List<DropDownPair<string, object>>)_comboBoxLevel.DataSource)[i].Name = _levelName[i];
             }
             _levelDic.Clear();
             for (var i = 0; i < _levelName.Length; i++)
@@ -1194,9 +1194,9 @@ namespace Ixdenex.app.View.SimpleView
                 _levelDic.Add((short)i, _levelName[i]);
             }
             // The selected item was renamed above, so its new text is copied into the box.
-            if (_comboBoxLevel.DorpDownSelectItem != null)
+            if (_comboBoxLevel.DropDownSelectItem != null)
             {
-                _comboBoxLevel.MyText = _comboBoxLevel.DorpDownSelectItem.Name;
+                _comboBoxLevel.MyText = _comboBoxLevel.DropDownSelectItem.Name;
             }
             ANSLevel_PropertyChanged(null, null);
         }
@@ -1240,7 +1240,7 @@ namespace Ixdenex.app.View.SimpleView
 
                     // 255 means no router channel. Below that it indexes MixerValues, so it must
                     // be within the MixerValues length.
-                    var curIndex = _afcMixerData.InDuckerrouter.Value;
+                    var curIndex = _afcMixerData.InDuckerRouter.Value;
                     if (curIndex < 255)
                     {
                         _afcMixerData.MixerValues[curIndex].Value = false;
@@ -1249,7 +1249,7 @@ namespace Ixdenex.app.View.SimpleView
             }
             // Locks and output enablement are then recomputed for the new state.
             IscheckedButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         /// <summary>
@@ -1273,7 +1273,7 @@ namespace Ixdenex.app.View.SimpleView
                         }
                     }
 
-                    var curIndex = _afcMixerData.InAnCrouter.Value;
+                    var curIndex = _afcMixerData.InAncRouter.Value;
                     if (curIndex < 255)
                     {
                         _afcMixerData.MixerValues[curIndex].Value = false;
@@ -1281,7 +1281,7 @@ namespace Ixdenex.app.View.SimpleView
                 }
             }
             IscheckedButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         /// <summary>
@@ -1292,7 +1292,7 @@ namespace Ixdenex.app.View.SimpleView
         private void AutoMixerValues_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             IscheckedButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         /// <summary>
@@ -1485,7 +1485,7 @@ namespace Ixdenex.app.View.SimpleView
                     // The SPL button is usable when any input is an ANS source or the ANS router
                     // is below 255.
                     IsAncEnable = !_afcMixerData.InAncMixerValues.All(v => !v.Value) ||
-                                   _afcMixerData.InAnCrouter.Value < 255;
+                                   _afcMixerData.InAncRouter.Value < 255;
 
                     SPLMixerValues_PropertyChanged(null, null);
                 }
@@ -1506,7 +1506,7 @@ namespace Ixdenex.app.View.SimpleView
                     // The Ducker button is usable when any input is a ducker source or the ducker
                     // router is below 255.
                     IsDuckerEnable = !_afcMixerData.InDuckerMixerValues.All(v => !v.Value) ||
-                                   _afcMixerData.InDuckerrouter.Value < 255;
+                                   _afcMixerData.InDuckerRouter.Value < 255;
 
                     DuckerMixerValues_PropertyChanged(null, null);
                 }

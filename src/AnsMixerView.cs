@@ -292,7 +292,7 @@ namespace Ixdenex.app.View.SimpleView
                 // Fetch the shared matrix before assigning AnsMixerViewData. That assignment runs
                 // UpdateParam, which binds the USB and telephone buttons only when
                 // _allMixerViewData is non-null.
-                _allMixerViewData = GetAllMixDataView();
+                _allMixerViewData = GetAllMixerViewData();
                 AnsMixerViewData = (InAnsMixerViewData)value;
             }
         }
@@ -304,7 +304,7 @@ namespace Ixdenex.app.View.SimpleView
         {
             get
             {
-                return GetAllMixDataView();
+                return GetAllMixerViewData();
             }
             set
             {
@@ -416,7 +416,7 @@ namespace Ixdenex.app.View.SimpleView
         {
             // Dante columns are laid out only when both Dante and the second DSP are present.
             _isHaveDante1616 = BasicConfig.ModuleInfo.IsHaveDante && BasicConfig.ModuleInfo.IsHaveDoubleDsp;
-            Uiinit();
+            UiInit();
             var panelSpace = 5;
             var panelSideSpace = 8;
             var panelWith = _pnlLocalIn.Width;
@@ -441,7 +441,7 @@ namespace Ixdenex.app.View.SimpleView
             Width = panelSideSpace;
         }
 
-        private void Uiinit()
+        private void UiInit()
         {
             var checkButtonLeftIn = 12;
             var checkButtonLeftInShort = 60;
@@ -627,14 +627,14 @@ namespace Ixdenex.app.View.SimpleView
             // Clear before refilling, because Dictionary.Add throws on a key already present.
             _levelDic.Clear();
             _levelName = Resources.InAECView_ANSLevel.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            var lsit = new List<DorpDownPair<string, object>>();
+            var lsit = new List<DropDownPair<string, object>>();
             for (int i = 1; i < _levelName.Length; i++)
             {
                 // The value is boxed as a short on purpose. ANSLevel_PropertyChanged unboxes it
                 // with (short), and that throws InvalidCastException for any other boxed type.
                 // Entry 0 of the resource list is skipped, so entry i carries i*6. With six names
                 // the combo offers 6, 12, 18, 24 and 30.
-                var item = new DorpDownPair<string, object>(_levelName[i], (short)(i * 6));
+                var item = new DropDownPair<string, object>(_levelName[i], (short)(i * 6));
 
                 lsit.Add(item);
 
@@ -643,7 +643,7 @@ namespace Ixdenex.app.View.SimpleView
             _comboBoxLevel.DataSource = lsit;
         }
 
-        private void IsOutButtonEnabledd()
+        private void IsOutButtonEnabled()
         {
             if (_ansMixerViewData == null)
             {
@@ -691,10 +691,10 @@ namespace Ixdenex.app.View.SimpleView
 
         private void ansMixerViewData_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
-        private AllMixerViewData GetAllMixDataView()
+        private AllMixerViewData GetAllMixerViewData()
         {
             // GetType with throwOnError false returns null when no such type exists in this
             // assembly.
@@ -791,7 +791,7 @@ namespace Ixdenex.app.View.SimpleView
             }
             // Re-derive every enable and lock state from the new data before laying out and
             // rebinding.
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
             InANCMixerView_PropertyChanged(null, null);
             InDuckerMixerView_PropertyChanged(null, null);
             InAutoMixerView_PropertyChanged(null, null);
@@ -808,10 +808,10 @@ namespace Ixdenex.app.View.SimpleView
         private void ANSLevel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (_ansMixerViewData != null
-                && ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource).Find(
+                && ((List<DropDownPair<string, object>>)_comboBoxLevel.DataSource).Find(
                     d => ((short)d.Value == _ansMixerViewData.AnsLevel.Value)) != null)
             {
-                _comboBoxLevel.DorpDownSelectItem = ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource).Find(
+                _comboBoxLevel.DropDownSelectItem = ((List<DropDownPair<string, object>>)_comboBoxLevel.DataSource).Find(
                     d => ((short)d.Value == _ansMixerViewData.AnsLevel.Value));
             }
         }
@@ -914,8 +914,8 @@ namespace Ixdenex.app.View.SimpleView
                 _ansMixerViewData.DuckerMixerValues.PropertyChanged += DuckerMixerValues_PropertyChanged;
                 _ansMixerViewData.DuckerMixerValues.PropertyChanged += AutoMixerValues_PropertyChanged;
                 _ansMixerViewData.SplMixerValues.PropertyChanged += SPLMixerValues_PropertyChanged;
-                _ansMixerViewData.InAnCrouter.PropertyChanged += InANCMixerView_PropertyChanged;
-                _ansMixerViewData.InDuckerrouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
+                _ansMixerViewData.InAncRouter.PropertyChanged += InANCMixerView_PropertyChanged;
+                _ansMixerViewData.InDuckerRouter.PropertyChanged += InDuckerMixerView_PropertyChanged;
                 _ansMixerViewData.ByPass.PropertyChanged += InAutoMixerView_PropertyChanged;
                 // One loop bound drives three arrays, so InAncMixerValues and InDuckerMixerValues
                 // must be at least as long as InAutoMixerValues.
@@ -948,8 +948,8 @@ namespace Ixdenex.app.View.SimpleView
                 _ansMixerViewData.DuckerMixerValues.PropertyChanged -= DuckerMixerValues_PropertyChanged;
                 _ansMixerViewData.DuckerMixerValues.PropertyChanged -= AutoMixerValues_PropertyChanged;
                 _ansMixerViewData.SplMixerValues.PropertyChanged -= SPLMixerValues_PropertyChanged;
-                _ansMixerViewData.InAnCrouter.PropertyChanged -= InANCMixerView_PropertyChanged;
-                _ansMixerViewData.InDuckerrouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
+                _ansMixerViewData.InAncRouter.PropertyChanged -= InANCMixerView_PropertyChanged;
+                _ansMixerViewData.InDuckerRouter.PropertyChanged -= InDuckerMixerView_PropertyChanged;
                 _ansMixerViewData.ByPass.PropertyChanged -= InAutoMixerView_PropertyChanged;
                 for (var i = 0; i < _ansMixerViewData.InAutoMixerValues.Length; i++)
                 {
@@ -1002,9 +1002,9 @@ namespace Ixdenex.app.View.SimpleView
             // Combo items are renamed in place, with name i+1 going to item i because UpdateData
             // skipped name 0. The translated resource must have at least one more entry than the
             // combo has items.
-            for (int i = 0; i < ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource).Count; i++)
+            for (int i = 0; i < ((List<DropDownPair<string, object>>)_comboBoxLevel.DataSource).Count; i++)
             {
-                ((List<DorpDownPair<string, object>>)_comboBoxLevel.DataSource)[i].Name = _levelName[i+1];
+                ((List<DropDownPair<string, object>>)_comboBoxLevel.DataSource)[i].Name = _levelName[i+1];
             }
             // Clear before refilling, because Dictionary.Add throws on a key already present.
             _levelDic.Clear();
@@ -1012,9 +1012,9 @@ namespace Ixdenex.app.View.SimpleView
             {
                 _levelDic.Add(i * 6, _levelName[i]);
             }
-            if (_comboBoxLevel.DorpDownSelectItem != null)
+            if (_comboBoxLevel.DropDownSelectItem != null)
             {
-                _comboBoxLevel.MyText = _comboBoxLevel.DorpDownSelectItem.Name;
+                _comboBoxLevel.MyText = _comboBoxLevel.DropDownSelectItem.Name;
             }
             ANSLevel_PropertyChanged(null, null);
         }
@@ -1059,7 +1059,7 @@ namespace Ixdenex.app.View.SimpleView
             // _uPanel1
             // 
             this._uPanel1.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
-            this._uPanel1.IsDisplay3DBoder = false;
+            this._uPanel1.IsDisplay3DBorder = false;
             this._uPanel1.IsOpenSign = false;
             this._uPanel1.Location = new System.Drawing.Point(128, 22);
             this._uPanel1.Name = "_uPanel1";
@@ -1090,7 +1090,7 @@ namespace Ixdenex.app.View.SimpleView
             // _uPanel2
             // 
             this._uPanel2.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
-            this._uPanel2.IsDisplay3DBoder = false;
+            this._uPanel2.IsDisplay3DBorder = false;
             this._uPanel2.IsOpenSign = false;
             this._uPanel2.Location = new System.Drawing.Point(260, 30);
             this._uPanel2.Name = "_uPanel2";
@@ -1112,7 +1112,7 @@ namespace Ixdenex.app.View.SimpleView
             this._comboBoxLevel.CheckedBackPic = global::Ixdenex.app.Properties.Resources.ComboBox_Unchecked_Sence;
             this._comboBoxLevel.ControlId = ((ushort)(0));
             this._comboBoxLevel.DataSource = null;
-            this._comboBoxLevel.DorpDownSelectItem = null;
+            this._comboBoxLevel.DropDownSelectItem = null;
             this._comboBoxLevel.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
             this._comboBoxLevel.ForeColor = System.Drawing.Color.White;
             this._comboBoxLevel.IsExternalPaint = false;
@@ -1253,7 +1253,7 @@ namespace Ixdenex.app.View.SimpleView
                 }
                 // The router holds an input index, with 255 meaning none, and that input is taken
                 // off ANS as well. Any value below 255 must be a valid MixerValues index.
-                var j = _ansMixerViewData.InDuckerrouter.Value;
+                var j = _ansMixerViewData.InDuckerRouter.Value;
                 if (j < 255)
                 {
                     _ansMixerViewData.MixerValues[j].Value = false;
@@ -1262,7 +1262,7 @@ namespace Ixdenex.app.View.SimpleView
             // Reapply the locks before recomputing the outputs, since locking can clear routed
             // inputs that the output rule reads.
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         private void SPLMixerValues_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -1279,14 +1279,14 @@ namespace Ixdenex.app.View.SimpleView
                     }
                 }
 
-                var j = _ansMixerViewData.InAnCrouter.Value;
+                var j = _ansMixerViewData.InAncRouter.Value;
                 if (j < 255)
                 {
                     _ansMixerViewData.MixerValues[j].Value = false;
                 }
             }
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
 
         private void AutoMixerValues_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -1305,7 +1305,7 @@ namespace Ixdenex.app.View.SimpleView
                 }
             }
             IsMyCheckButtonApEnable();
-            IsOutButtonEnabledd();
+            IsOutButtonEnabled();
         }
         private void IsMyCheckButtonApEnable()
         {
@@ -1408,7 +1408,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 // The SPL button is usable only if some input feeds ANC or the ANC router points
                 // at an input (below 255). The SPL lock is then reapplied.
-                IsAncEnable = (!_ansMixerViewData.InAncMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InAnCrouter.Value < 255;
+                IsAncEnable = (!_ansMixerViewData.InAncMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InAncRouter.Value < 255;
                 SPLMixerValues_PropertyChanged(null, null);
             }
         }
@@ -1419,7 +1419,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 // The ducker button is usable only if some input feeds the ducker or the ducker
                 // router points at an input (below 255). The ducker lock is then reapplied.
-                IsDuckerEnable = (!_ansMixerViewData.InDuckerMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InDuckerrouter.Value < 255;
+                IsDuckerEnable = (!_ansMixerViewData.InDuckerMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InDuckerRouter.Value < 255;
                 DuckerMixerValues_PropertyChanged(null, null);
             }
         }

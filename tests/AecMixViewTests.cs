@@ -95,7 +95,7 @@ namespace Ixdenex.Tests
             Assert.False(ducker.Enabled);
             Assert.False(spl.Enabled);
 
-            data.InDuckerrouter.Value = 2;
+            data.InDuckerRouter.Value = 2;
             data.ExtMixerValues[2][0].Value = true;
             Assert.True(ducker.Enabled);
             Assert.True(spl.Enabled);
@@ -138,7 +138,7 @@ namespace Ixdenex.Tests
             Assert.Equal(12, data.AecNsLevel.Value);
 
             data.AecLevel.Value = 500;
-            Assert.Equal("512ms", level.DorpDownSelectItem.Name);
+            Assert.Equal("512ms", level.DropDownSelectItem.Name);
             Assert.Equal("512ms", level.MyText);
         }
     }

@@ -60,7 +60,7 @@ namespace Ixdenex.Tests
             var spl = Button(view, "checkedButton_SPL");
             Assert.False(ducker.Enabled);
             data.InDuckerMixerValues[2].Value = true;
-            data.InDuckerrouter.Value = 5;
+            data.InDuckerRouter.Value = 5;
             data.InAncMixerValues[7].Value = true;
             Assert.True(ducker.Enabled);
             Assert.True(spl.Enabled);
@@ -119,7 +119,7 @@ namespace Ixdenex.Tests
             var view = View<AfcMixerView>();
             var data = (InAfcMixerViewData)view.ViewData;
             data.InAutoMixerValues[0].Value = true;
-            data.InDuckerrouter.Value = 3;
+            data.InDuckerRouter.Value = 3;
             Click(view, Button(view, "checkedButton_Ducker"));
             Assert.True(data.DuckerMixerValues.Value);
 

@@ -44,7 +44,7 @@ namespace Ixdenex.Tests
             var spl = Button(view, "_myCheckButtonSpl");
             data.InAutoMixerValues[0].Value = true;
             data.InDuckerMixerValues[1].Value = true;
-            data.InAnCrouter.Value = 6;
+            data.InAncRouter.Value = 6;
             Assert.True(spl.Enabled);
             Click(view, Button(view, "_myCheckButtonList", 1));
             Click(view, Button(view, "_myCheckButtonList", 6));

@@ -75,8 +75,8 @@ namespace Ixdenex.Tests
             var aec = (AecMixView)views.Controls[0];
             var afc = (AfcMixerView)views.Controls[1];
             var ans = (AnsMixerView)views.Controls[2];
-            Assert.True(aec.IsShowColseBox);
-            Assert.False(ans.IsShowColseBox);
+            Assert.True(aec.IsShowCloseBox);
+            Assert.False(ans.IsShowCloseBox);
 
             ClickAt(aec, new Point(aec.Width - 9, 9));
             ClickAt(afc, new Point(afc.Width - 9, 9));

@@ -12,7 +12,7 @@ namespace Ixdenex.gui
         private const int TitleHeight = 18;
         private string _title;
         private bool _isShowTitle;
-        private bool _isShowColseBox;
+        private bool _isShowCloseBox;
 
         public BaseView(EViewType viewType, bool isHandPainted)
         {
@@ -49,12 +49,12 @@ namespace Ixdenex.gui
             }
         }
 
-        public bool IsShowColseBox
+        public bool IsShowCloseBox
         {
-            get { return _isShowColseBox; }
+            get { return _isShowCloseBox; }
             set
             {
-                _isShowColseBox = value;
+                _isShowCloseBox = value;
                 Invalidate();
             }
         }
@@ -98,7 +98,7 @@ namespace Ixdenex.gui
             }
             TextRenderer.DrawText(e.Graphics, Title, Font, new Rectangle(4, 0, Width - 4, TitleHeight), Color.White,
                 TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-            if (IsShowColseBox)
+            if (IsShowCloseBox)
             {
                 var box = CloseBox;
                 box.Inflate(-5, -5);
@@ -112,7 +112,7 @@ namespace Ixdenex.gui
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (IsShowTitle && IsShowColseBox && CloseBox.Contains(e.Location))
+            if (IsShowTitle && IsShowCloseBox && CloseBox.Contains(e.Location))
             {
                 ViewDispose();
                 return;

@@ -26,8 +26,8 @@ namespace Ixdenex.app.View.SimpleView
         public NotifyValue<bool> UsbMixerValue { get; } = new NotifyValue<bool>();
         public NotifyValue<bool> DuckerMixerValues { get; } = new NotifyValue<bool>();
         public NotifyValue<bool> SplMixerValues { get; } = new NotifyValue<bool>();
-        public NotifyValue<byte> InDuckerrouter { get; } = new NotifyValue<byte> { Value = NoRoute };
-        public NotifyValue<byte> InAnCrouter { get; } = new NotifyValue<byte> { Value = NoRoute };
+        public NotifyValue<byte> InDuckerRouter { get; } = new NotifyValue<byte> { Value = NoRoute };
+        public NotifyValue<byte> InAncRouter { get; } = new NotifyValue<byte> { Value = NoRoute };
 
         internal static NotifyValue<T>[] NewValues<T>(int count)
         {

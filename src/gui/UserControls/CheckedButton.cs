@@ -26,17 +26,17 @@ namespace Ixdenex.gui.UserControls
         public Color UnCheckedColor { get; set; }
         public Color UnEnabledColor { get; set; }
         public Color[] UnEnabledColors { get; set; }
-        public Color DefalutColor { get; set; }
+        public Color DefaultColor { get; set; }
         public Color EnterColor { get; set; }
         public ushort ControlId { get; set; }
         public ushort LinkControlId { get; set; }
-        public int ImageLeftRightSpiltWidth { get; set; }
-        public bool IsAutoSpiltStretchGb { get; set; }
+        public int ImageLeftRightSplitWidth { get; set; }
+        public bool IsAutoSplitStretchGb { get; set; }
         public bool IsChangeMvColor { get; set; }
         public bool IsExternalPaint { get; set; }
         public bool IsSetp { get; set; }
         public bool ShowCheckedPic { get; set; }
-        public bool ShowMytext { get; set; }
+        public bool ShowMyText { get; set; }
         public bool ShowPic { get; set; }
         public bool ShowRound { get; set; }
         public bool ShowText { get; set; }

@@ -13,7 +13,7 @@ namespace Ixdenex.gui.UserControls
     public class ComboFormBox : UserControl
     {
         private readonly ContextMenuStrip _itemList = new ContextMenuStrip();
-        private DorpDownPair<string, object> _dorpDownSelectItem;
+        private DropDownPair<string, object> _dropDownSelectItem;
         private string _myText;
 
         public ComboFormBox()
@@ -40,7 +40,7 @@ namespace Ixdenex.gui.UserControls
         /// <summary>
         /// The items; each value is a boxed short.
         /// </summary>
-        public List<DorpDownPair<string, object>> DataSource { get; set; }
+        public List<DropDownPair<string, object>> DataSource { get; set; }
 
         /// <summary>
         /// The model value that a pick writes.
@@ -50,12 +50,12 @@ namespace Ixdenex.gui.UserControls
         /// <summary>
         /// The item shown. Setting it shows the item's name and writes nothing.
         /// </summary>
-        public DorpDownPair<string, object> DorpDownSelectItem
+        public DropDownPair<string, object> DropDownSelectItem
         {
-            get { return _dorpDownSelectItem; }
+            get { return _dropDownSelectItem; }
             set
             {
-                _dorpDownSelectItem = value;
+                _dropDownSelectItem = value;
                 MyText = value == null ? string.Empty : value.Name;
             }
         }
@@ -93,9 +93,9 @@ namespace Ixdenex.gui.UserControls
             Invalidate();
         }
 
-        private void Pick(DorpDownPair<string, object> item)
+        private void Pick(DropDownPair<string, object> item)
         {
-            DorpDownSelectItem = item;
+            DropDownSelectItem = item;
             if (Value != null)
             {
                 Value.Value = (short)item.Value;

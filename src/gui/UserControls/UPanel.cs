@@ -8,7 +8,7 @@ namespace Ixdenex.gui.UserControls
     /// </summary>
     public class UPanel : Panel
     {
-        public bool IsDisplay3DBoder { get; set; }
+        public bool IsDisplay3DBorder { get; set; }
         public bool IsOpenSign { get; set; }
         public bool Selected { get; set; }
         public string ShowText { get; set; }

@@ -3,9 +3,9 @@ namespace Ixdenex.gui.Lib
     /// <summary>
     /// An item of a drop-down list: the name it shows and the value it stands for.
     /// </summary>
-    public class DorpDownPair<TName, TValue>
+    public class DropDownPair<TName, TValue>
     {
-        public DorpDownPair(TName name, TValue value)
+        public DropDownPair(TName name, TValue value)
         {
             Name = name;
             Value = value;

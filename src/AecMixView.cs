@@ -446,7 +446,7 @@ namespace Ixdenex.app.View.SimpleView
                     BindValue();
                     // Input enables run first because they may clear local values, and
                     // IsOutButtonEnabled decides output enables from those values.
-                    IsMyCheckButtonApEnable();
+                    IsInButtonEnabled();
                     IsOutButtonEnabled();
                     InDuckerMixerView_PropertyChanged(null, null);
                     InANCMixerView_PropertyChanged(null, null);
@@ -1124,7 +1124,7 @@ namespace Ixdenex.app.View.SimpleView
 
         private void localAECMixerData_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1468,7 +1468,7 @@ namespace Ixdenex.app.View.SimpleView
                     Array.Exists(_localAecMixerData.ExtMixerValues[2], d => d.Value) &&
                     !_localAecMixerData.ExtBypass[2].Value || _localAecMixerData.InAncRouter.Value < 255;
             }
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1481,7 +1481,7 @@ namespace Ixdenex.app.View.SimpleView
                     Array.Exists(_localAecMixerData.ExtMixerValues[1], d => d.Value) &&
                     !_localAecMixerData.ExtBypass[1].Value || _localAecMixerData.InDuckerRouter.Value < 255;
             }
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1491,7 +1491,7 @@ namespace Ixdenex.app.View.SimpleView
         /// </summary>
         private void InAutoMixerView_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1501,7 +1501,7 @@ namespace Ixdenex.app.View.SimpleView
         /// cleared on disabling and written back when it becomes enabled again. These writes go to
         /// the model values, so they raise the routing handlers again.
         /// </summary>
-        private void IsMyCheckButtonApEnable()
+        private void IsInButtonEnabled()
         {
             if (_localAecMixerData != null)
             {

@@ -1248,7 +1248,7 @@ namespace Ixdenex.app.View.SimpleView
                 }
             }
             // Locks and output enablement are then recomputed for the new state.
-            IscheckedButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1280,7 +1280,7 @@ namespace Ixdenex.app.View.SimpleView
                     }
                 }
             }
-            IscheckedButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1291,14 +1291,14 @@ namespace Ixdenex.app.View.SimpleView
         /// <param name="e"></param>
         private void AutoMixerValues_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            IscheckedButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
         /// <summary>
         /// 混合矩阵
         /// </summary>
-        private void IscheckedButtonApEnable()
+        private void IsInButtonEnabled()
         {
             // Locks the input buttons that clash with an active ducker or SPL path. A locked
             // button is disabled and its route is forced off. The route it had just before locking

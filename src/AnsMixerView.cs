@@ -1261,7 +1261,7 @@ namespace Ixdenex.app.View.SimpleView
             }
             // Reapply the locks before recomputing the outputs, since locking can clear routed
             // inputs that the output rule reads.
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1285,7 +1285,7 @@ namespace Ixdenex.app.View.SimpleView
                     _ansMixerViewData.MixerValues[j].Value = false;
                 }
             }
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
 
@@ -1304,10 +1304,10 @@ namespace Ixdenex.app.View.SimpleView
                     }
                 }
             }
-            IsMyCheckButtonApEnable();
+            IsInButtonEnabled();
             IsOutButtonEnabled();
         }
-        private void IsMyCheckButtonApEnable()
+        private void IsInButtonEnabled()
         {
             // An input is locked when it is claimed by the ducker, by SPL/ANC, or by the automixer
             // while the shared flag is on.

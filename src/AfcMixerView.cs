@@ -73,7 +73,7 @@ namespace Ixdenex.app.View.SimpleView
         /// <summary>
         /// 混音类型
         /// </summary>
-        private readonly string[] _Type = { "新算法", "老算法", "EQ" };
+        private readonly string[] _typeName = { "新算法", "老算法", "EQ" };
 
         /// <summary>
         /// 混音状态保存，解散防啸叫时需要
@@ -180,7 +180,7 @@ namespace Ixdenex.app.View.SimpleView
             }
 
             // AutoLayOut needs the button lists built above. UpdateData fills the level list that
-            // ANSLevel_PropertyChanged later casts and searches.
+            // AfcLevel_PropertyChanged later casts and searches.
             AutoLayOut();
             UpdateData();
 
@@ -317,29 +317,29 @@ namespace Ixdenex.app.View.SimpleView
             // designer width of 112, local in sits at 8, local out at 125, remote in at 242,
             // remote out at 359 and the level panel at 476. Without remote panels the level panel
             // goes to 242. Width ends 5 px past the level panel.
-            var count = 5;
-            var width = 8;//右边panel的起始
-            var centerWidth = pnlLocalIn.Width;//中间panel的宽度
+            var gap = 5;
+            var x = 8;//右边panel的起始
+            var panelWidth = pnlLocalIn.Width;//中间panel的宽度
 
             //本地输入
-            pnlLocalIn.Location = new Point(width, 20);
-            width = centerWidth + count + width;
+            pnlLocalIn.Location = new Point(x, 20);
+            x = panelWidth + gap + x;
             //本地输出
-            pnlLocalOut.Location = new Point(width, 20);
-            width = centerWidth + count + width;
+            pnlLocalOut.Location = new Point(x, 20);
+            x = panelWidth + gap + x;
 
             if (_isHaveDante1616)
             {
                 //远端输入
-                pnlRemoteIn.Location = new Point(width, 20);
-                width = centerWidth + count + width;
+                pnlRemoteIn.Location = new Point(x, 20);
+                x = panelWidth + gap + x;
                 //远端输出
-                pnlRemoteOut.Location = new Point(width, 20);
-                width = centerWidth + count + width;
+                pnlRemoteOut.Location = new Point(x, 20);
+                x = panelWidth + gap + x;
             }
-            panelLevel.Location = new Point(width, 20);
-            width = panelLevel.Width + count + width;
-            Width = width;
+            panelLevel.Location = new Point(x, 20);
+            x = panelLevel.Width + gap + x;
+            Width = x;
         }
 
         /// <summary>
@@ -347,10 +347,10 @@ namespace Ixdenex.app.View.SimpleView
         /// </summary>
         private void UiInit()
         {
-            var start = 12;
-            var x2 = 60;
-            var start2 = 41;
-            var cacheStart = start2;
+            var leftX = 12;
+            var rightX = 60;
+            var y = 41;
+            var top = y;
 
             label_In.Location = new Point(14, 22);
             label_Out.Location = new Point(129, 22);
@@ -393,87 +393,87 @@ namespace Ixdenex.app.View.SimpleView
             for (var i = 0; i < _mixButtonList.Count; i++)
             {
                 // With 8 channels or fewer, each input gets one 88 px button in a single column.
-                // Otherwise there are two 40 px columns: inputs 1-8 at start and 9-16 at x2.
+                // Otherwise there are two 40 px columns: inputs 1-8 at leftX and 9-16 at rightX.
                 if (BasicConfig.ModuleConfig.ModuleInfo.InChnnNum <= 8)
                 {
-                    _mixButtonList[i].MixRect = new Rectangle(start, start2, 88, 25);
+                    _mixButtonList[i].MixRect = new Rectangle(leftX, y, 88, 25);
                     _mixButtonList[i].CheckedBackPic = Resources.AFC_MIC4_L;
                     _mixButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5_L;
                     _mixButtonList[i].UnEnablePic = Resources.AFC_MIC3_L;
                 }
                 else
                 {
-                    _mixButtonList[i].MixRect = new Rectangle(x2, start2, 40, 25);
+                    _mixButtonList[i].MixRect = new Rectangle(rightX, y, 40, 25);
                     _mixButtonList[i].CheckedBackPic = Resources.AFC_MIC4;
                     _mixButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5;
                     _mixButtonList[i].UnEnablePic = Resources.AFC_MIC3;
                 }
 
                 if (i < 8)
-                    _mixButtonList[i].MixRect.Location = new Point(start, start2);
+                    _mixButtonList[i].MixRect.Location = new Point(leftX, y);
                 else
-                    _mixButtonList[i].MixRect.Location = new Point(x2, start2);
+                    _mixButtonList[i].MixRect.Location = new Point(rightX, y);
 
                 // Rows are 31 px apart from y 41. After the eighth button the row resets, so the
-                // second column starts at the top. Both columns span y 41 to 258, and start2 ends
+                // second column starts at the top. Both columns span y 41 to 258, and y ends
                 // at 289.
-                start2 = (i == 7) ? cacheStart : start2 + 31;
+                y = (i == 7) ? top : y + 31;
             }
 
             //AutoMixer按钮的位置
-            checkedButton_AutoMixer.MixRect = new Rectangle(start, start2, 88, 25);
+            checkedButton_AutoMixer.MixRect = new Rectangle(leftX, y, 88, 25);
             //SPL按钮的位置
-            checkedButton_SPL.MixRect = new Rectangle(start, start2, 88, 25);
+            checkedButton_SPL.MixRect = new Rectangle(leftX, y, 88, 25);
             //Ducker按钮的位置
-            checkedButton_Ducker.MixRect = new Rectangle(start, start2 + 31, 88, 25);
+            checkedButton_Ducker.MixRect = new Rectangle(leftX, y + 31, 88, 25);
 
-            start2 = cacheStart;
+            y = top;
 
             //x偏移
-            start += 115;
-            // Each group sits 115 px right of the previous one. start runs 12, 127, 242, 357 and
-            // x2 runs 60, 175, 290, 405, matching the labels at 14, 129, 244 and 359.
-            x2 += 115;
+            leftX += 115;
+            // Each group sits 115 px right of the previous one. leftX runs 12, 127, 242, 357 and
+            // rightX runs 60, 175, 290, 405, matching the labels at 14, 129, 244 and 359.
+            rightX += 115;
             //输出
             for (var i = 0; i < _mixOutButtonList.Count; i++)
             {
                 if (BasicConfig.ModuleConfig.ModuleInfo.OutChnnNum <= 8)
                 {
-                    _mixOutButtonList[i].MixRect = new Rectangle(start, start2, 88, 25);
+                    _mixOutButtonList[i].MixRect = new Rectangle(leftX, y, 88, 25);
                     _mixOutButtonList[i].CheckedBackPic = Resources.AFC_spk5_L;
                     _mixOutButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5_L;
                     _mixOutButtonList[i].UnEnablePic = Resources.AFC_MIC3_L;
                 }
                 else
                 {
-                    _mixOutButtonList[i].MixRect = new Rectangle(x2, start2, 40, 25);
+                    _mixOutButtonList[i].MixRect = new Rectangle(rightX, y, 40, 25);
                     _mixOutButtonList[i].CheckedBackPic = Resources.AFC_spk5;
                     _mixOutButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5;
                     _mixOutButtonList[i].UnEnablePic = Resources.AFC_MIC3;
                 }
 
                 if (i < 8)
-                    _mixOutButtonList[i].MixRect.Location = new Point(start, start2);
+                    _mixOutButtonList[i].MixRect.Location = new Point(leftX, y);
                 else
-                    _mixOutButtonList[i].MixRect.Location = new Point(x2, start2);
+                    _mixOutButtonList[i].MixRect.Location = new Point(rightX, y);
 
-                start2 = (i == 7) ? cacheStart : start2 + 31;
+                y = (i == 7) ? top : y + 31;
             }
 
             //录音按钮的位置
-            checkedButton_USB.MixRect = new Rectangle(start, start2, 88, 25);
-            // After the output loop start2 is 289 again, so the USB button sits at y 289 and TEL
+            checkedButton_USB.MixRect = new Rectangle(leftX, y, 88, 25);
+            // After the output loop y is 289 again, so the USB button sits at y 289 and TEL
             // at y 320.
-            start2 += 31;
+            y += 31;
             //接听按钮的位置
-            checkedButton_TEL.MixRect = new Rectangle(start, start2, 88, 25);
+            checkedButton_TEL.MixRect = new Rectangle(leftX, y, 88, 25);
 
             uPanel1.Location = new Point(117, 30);
-            start2 = cacheStart;
+            y = top;
 
             //x偏移
-            start += 115;
-            x2 += 115;
+            leftX += 115;
+            rightX += 115;
 
             //输入
             for (var i = 0; i < _danteMixButtonList.Count; i++)
@@ -482,57 +482,57 @@ namespace Ixdenex.app.View.SimpleView
                 _danteMixButtonList[i].MyText = $"{i + 1}";
                 if (BasicConfig.ModuleConfig.ModuleInfo.InDigitChnNum <= 8)
                 {
-                    _danteMixButtonList[i].MixRect = new Rectangle(start, start2, 88, 25);
+                    _danteMixButtonList[i].MixRect = new Rectangle(leftX, y, 88, 25);
                     _danteMixButtonList[i].CheckedBackPic = Resources.AFC_MIC4_L;
                     _danteMixButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5_L;
                     _danteMixButtonList[i].UnEnablePic = Resources.AFC_MIC3_L;
                 }
                 else
                 {
-                    _danteMixButtonList[i].MixRect = new Rectangle(x2, start2, 40, 25);
+                    _danteMixButtonList[i].MixRect = new Rectangle(rightX, y, 40, 25);
                     _danteMixButtonList[i].CheckedBackPic = Resources.AFC_MIC4;
                     _danteMixButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5;
                     _danteMixButtonList[i].UnEnablePic = Resources.AFC_MIC3;
                 }
 
                 if (i < 8)
-                    _danteMixButtonList[i].MixRect.Location = new Point(start, start2);
+                    _danteMixButtonList[i].MixRect.Location = new Point(leftX, y);
                 else
-                    _danteMixButtonList[i].MixRect.Location = new Point(x2, start2);
+                    _danteMixButtonList[i].MixRect.Location = new Point(rightX, y);
 
-                start2 = (i == 7) ? cacheStart : start2 + 31;
+                y = (i == 7) ? top : y + 31;
             }
 
-            start2 = cacheStart;
+            y = top;
 
             //x偏移
-            start += 115;
-            x2 += 115;
+            leftX += 115;
+            rightX += 115;
             //输出
             for (var i = 0; i < _danteOutMixButtonList.Count; i++)
             {
                 _danteOutMixButtonList[i].MyText = $"{i + 1}";
                 if (BasicConfig.ModuleConfig.ModuleInfo.OutDigitChnNum <= 8)
                 {
-                    _danteOutMixButtonList[i].MixRect = new Rectangle(start, start2, 88, 25);
+                    _danteOutMixButtonList[i].MixRect = new Rectangle(leftX, y, 88, 25);
                     _danteOutMixButtonList[i].CheckedBackPic = Resources.AFC_spk5_L;
                     _danteOutMixButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5_L;
                     _danteOutMixButtonList[i].UnEnablePic = Resources.AFC_MIC3_L;
                 }
                 else
                 {
-                    _danteOutMixButtonList[i].MixRect = new Rectangle(x2, start2, 40, 25);
+                    _danteOutMixButtonList[i].MixRect = new Rectangle(rightX, y, 40, 25);
                     _danteOutMixButtonList[i].CheckedBackPic = Resources.AFC_spk5;
                     _danteOutMixButtonList[i].UnCheckedBackPic = Resources.AFC_UNSET5;
                     _danteOutMixButtonList[i].UnEnablePic = Resources.AFC_MIC3;
                 }
 
                 if (i < 8)
-                    _danteOutMixButtonList[i].MixRect.Location = new Point(start, start2);
+                    _danteOutMixButtonList[i].MixRect.Location = new Point(leftX, y);
                 else
-                    _danteOutMixButtonList[i].MixRect.Location = new Point(x2, start2);
+                    _danteOutMixButtonList[i].MixRect.Location = new Point(rightX, y);
 
-                start2 = (i == 7) ? cacheStart : start2 + 31;
+                y = (i == 7) ? top : y + 31;
             }
 
             checkedButton_AutoMixer.CheckedBackPic = Resources.AFC_MIC4;
@@ -711,11 +711,11 @@ namespace Ixdenex.app.View.SimpleView
                 checkedButton_Ducker.IsChecked = _afcMixerData.DuckerMixerValues;
                 checkedButton_SPL.IsChecked = _afcMixerData.SplMixerValues;
 
-                //ANSLevel
+                //AfcLevel
                 _comboBoxLevel.Value = _afcMixerData.AfcLevel;
                 // Subscribe, then run once so the dropdown shows the current level.
-                _afcMixerData.AfcLevel.PropertyChanged += ANSLevel_PropertyChanged;
-                ANSLevel_PropertyChanged(null, null);
+                _afcMixerData.AfcLevel.PropertyChanged += AfcLevel_PropertyChanged;
+                AfcLevel_PropertyChanged(null, null);
 
                 _afcMixerData.AfcType.PropertyChanged += AfcType_PropertyChanged;
                 AfcType_PropertyChanged(null, null);
@@ -792,29 +792,29 @@ namespace Ixdenex.app.View.SimpleView
             if (sender == null) return;
             var mixbtnValue = sender as NotifyValue<bool>;
             List<MixButton> btns = _allButtonList.FindAll(d => d.IsChecked != null);
-            MixButton index = btns.Find(d => d.IsChecked.Equals(mixbtnValue));
-            if (index == null) return;
+            MixButton button = btns.Find(d => d.IsChecked.Equals(mixbtnValue));
+            if (button == null) return;
 
             // This draws at once on a temporary Graphics, and Invalidate then queues a full
             // repaint.
             using (var graphics = CreateGraphics())
             {
-                UpdateBtn(index, graphics);
+                UpdateBtn(button, graphics);
             }
 
             Invalidate();
         }
 
         /// <summary>
-        /// ANS级别
+        /// AFC级别
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ANSLevel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void AfcLevel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (_afcMixerData != null)
             {
-                //ANS等级
+                //AFC等级
                 var q = _comboBoxLevel.DataSource as List<DropDownPair<string, object>>;
                 // Values are boxed shorts from UpdateData, so the (short) cast holds. When no item
                 // matches AfcLevel, the selection is left unchanged.
@@ -839,7 +839,7 @@ namespace Ixdenex.app.View.SimpleView
         /// </summary>
         private void UpdateData()
         {
-            #region ANS级别
+            #region AFC级别
 
             _levelDic.Clear();
             // Level names come from a comma-separated resource. Empty entries are dropped and each
@@ -857,9 +857,9 @@ namespace Ixdenex.app.View.SimpleView
 
             #region 混音类型
             source = new List<DropDownPair<string, object>>();
-            for (var i = 0; i < _Type.Length; i++)
+            for (var i = 0; i < _typeName.Length; i++)
             {
-                var item = new DropDownPair<string, object>(_Type[i], (short)i);
+                var item = new DropDownPair<string, object>(_typeName[i], (short)i);
                 source.Add(item);
             }
             #endregion
@@ -1120,7 +1120,7 @@ namespace Ixdenex.app.View.SimpleView
                     _afcMixerData.EQFilter[i].FType.PropertyChanged -= Resonance_Changed;
                 }
 
-                _afcMixerData.AfcLevel.PropertyChanged -= ANSLevel_PropertyChanged;
+                _afcMixerData.AfcLevel.PropertyChanged -= AfcLevel_PropertyChanged;
                 _afcMixerData.AfcType.PropertyChanged -= AfcType_PropertyChanged;
                 foreach (var item in _afcMixerData.MixerValues)
                 {
@@ -1180,7 +1180,7 @@ namespace Ixdenex.app.View.SimpleView
             label_DanteOutput.Text = Resources.Dante_OUT_Text;
 
             afcMixerView_PropertyChanged(null, null);
-            //ANS级别
+            //AFC级别
             _levelName = Resources.InAfcView_level.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             // Names are replaced in place by position. The resource must have at least as many
             // entries as the list built in UpdateData.
@@ -1198,7 +1198,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 _comboBoxLevel.MyText = _comboBoxLevel.DropDownSelectItem.Name;
             }
-            ANSLevel_PropertyChanged(null, null);
+            AfcLevel_PropertyChanged(null, null);
         }
 
         /// <summary>
@@ -1311,7 +1311,7 @@ namespace Ixdenex.app.View.SimpleView
                 // InChnnNum must not exceed 16, the size of both _mixButtonList and _saveStatus.
                 for (var i = 0; i < BasicConfig.ModuleInfo.InChnnNum; i++)
                 {
-                    bool tmp = _mixButtonList[i].Enabled;
+                    bool wasEnabled = _mixButtonList[i].Enabled;
 
                     if (_afcMixerData.DuckerMixerValues.Value)
                     {
@@ -1320,7 +1320,7 @@ namespace Ixdenex.app.View.SimpleView
                             // Save only while the button is still enabled. On later calls the
                             // route already reads false, and saving again would overwrite the
                             // remembered state.
-                            if (tmp)
+                            if (wasEnabled)
                             {
                                 _saveStatus[i] = _afcMixerData.MixerValues[i].Value;
                                 _afcMixerData.MixerValues[i].Value = false;
@@ -1338,7 +1338,7 @@ namespace Ixdenex.app.View.SimpleView
                     {
                         if (_afcMixerData.InAncMixerValues[i].Value)
                         {
-                            if (tmp)
+                            if (wasEnabled)
                             {
                                 _saveStatus[i] = _afcMixerData.MixerValues[i].Value;
                                 _afcMixerData.MixerValues[i].Value = false;
@@ -1358,7 +1358,7 @@ namespace Ixdenex.app.View.SimpleView
                         {
                             if (_afcMixerData.InAutoMixerValues[i].Value)
                             {
-                                if (tmp)
+                                if (wasEnabled)
                                 {
                                     _saveStatus[i] = _afcMixerData.MixerValues[i].Value;
                                     _afcMixerData.MixerValues[i].Value = false;
@@ -1373,7 +1373,7 @@ namespace Ixdenex.app.View.SimpleView
 
                     // Reaching here means no rule matched. A button that was disabled gets its
                     // saved route back before it becomes clickable again.
-                    if (!tmp)
+                    if (!wasEnabled)
                         _afcMixerData.MixerValues[i].Value = _saveStatus[i];
                     _mixButtonList[i].Enabled = true;
                 }
@@ -1384,9 +1384,9 @@ namespace Ixdenex.app.View.SimpleView
                 // locked one gets its saved route back.
                 for (var i = 0; i < BasicConfig.ModuleInfo.InChnnNum; i++)
                 {
-                    bool tmp = _mixButtonList[i].Enabled;
+                    bool wasEnabled = _mixButtonList[i].Enabled;
 
-                    if (!tmp)
+                    if (!wasEnabled)
                         _afcMixerData.MixerValues[i].Value = _saveStatus[i];
                     _mixButtonList[i].Enabled = true;
                 }
@@ -1400,13 +1400,13 @@ namespace Ixdenex.app.View.SimpleView
                 // DanteInAutoMixerValues. InDigitChnNum must stay within the 16 digital buttons.
                 for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
-                    bool tmp = _danteMixButtonList[i].Enabled;
+                    bool wasEnabled = _danteMixButtonList[i].Enabled;
 
                     if (_afcMixerData.DuckerMixerValues.Value)
                     {
                         if (_afcMixerData.InDuckerMixerValues[i].Value)
                         {
-                            if (tmp)
+                            if (wasEnabled)
                             {
                                 _saveDanteStatus[i] = _afcMixerData.DanteMixerValues[i].Value;
                                 _afcMixerData.DanteMixerValues[i].Value = false;
@@ -1422,7 +1422,7 @@ namespace Ixdenex.app.View.SimpleView
                     {
                         if (_afcMixerData.InAncMixerValues[i].Value)
                         {
-                            if (tmp)
+                            if (wasEnabled)
                             {
                                 _saveDanteStatus[i] = _afcMixerData.DanteMixerValues[i].Value;
                                 _afcMixerData.DanteMixerValues[i].Value = false;
@@ -1440,7 +1440,7 @@ namespace Ixdenex.app.View.SimpleView
                         {
                             if (_afcMixerData.DanteInAutoMixerValues[i].Value)
                             {
-                                if (tmp)
+                                if (wasEnabled)
                                 {
                                     _saveDanteStatus[i] = _afcMixerData.DanteMixerValues[i].Value;
                                     _afcMixerData.DanteMixerValues[i].Value = false;
@@ -1453,7 +1453,7 @@ namespace Ixdenex.app.View.SimpleView
                         }
                     }
 
-                    if (!tmp)
+                    if (!wasEnabled)
                         _afcMixerData.DanteMixerValues[i].Value = _saveDanteStatus[i];
                     _danteMixButtonList[i].Enabled = true;
                 }
@@ -1462,9 +1462,9 @@ namespace Ixdenex.app.View.SimpleView
             {
                 for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
-                    bool tmp = _danteMixButtonList[i].Enabled;
+                    bool wasEnabled = _danteMixButtonList[i].Enabled;
 
-                    if (!tmp)
+                    if (!wasEnabled)
                         _afcMixerData.DanteMixerValues[i].Value = _saveDanteStatus[i];
                     _danteMixButtonList[i].Enabled = true;
                 }
@@ -1525,14 +1525,14 @@ namespace Ixdenex.app.View.SimpleView
             {
                 if (_afcMixerData != null)
                 {
-                    bool existTrue = false;
-                    bool allValue = false;
-                    // Without digital channels DanteInAutoMixerValues is not read, and existTrue
-                    // and allValue both stay false.
+                    bool danteAutoMixer = false;
+                    bool noDanteAutoMixer = false;
+                    // Without digital channels DanteInAutoMixerValues is not read, and
+                    // danteAutoMixer and noDanteAutoMixer both stay false.
                     if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
                     {
-                        existTrue = _afcMixerData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
-                        allValue = _afcMixerData.DanteInAutoMixerValues
+                        danteAutoMixer = _afcMixerData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                        noDanteAutoMixer = _afcMixerData.DanteInAutoMixerValues
                             .ToList()
                             .GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum)
                             .All(v => !v.Value);
@@ -1542,12 +1542,12 @@ namespace Ixdenex.app.View.SimpleView
                     // the auto mixer, or when a digital input does and bypass is off. So bypass
                     // does not block it while a local input is set.
                     IsAutoMixerEnable = !_afcMixerData.InAutoMixerValues.All(v => !v.Value) ||
-                                   existTrue && !_afcMixerData.ByPass.Value;
+                                   danteAutoMixer && !_afcMixerData.ByPass.Value;
 
                     // The ducker flag is forced off when neither local nor digital inputs feed the
-                    // auto mixer, or when bypass is on. With InDigitChnNum at 0, allValue stays
-                    // false, so then only bypass clears it.
-                    if (_afcMixerData.InAutoMixerValues.All(v => !v.Value) && allValue || _afcMixerData.ByPass.Value)
+                    // auto mixer, or when bypass is on. With InDigitChnNum at 0, noDanteAutoMixer
+                    // stays false, so then only bypass clears it.
+                    if (_afcMixerData.InAutoMixerValues.All(v => !v.Value) && noDanteAutoMixer || _afcMixerData.ByPass.Value)
                     {
                         _afcMixerData.DuckerMixerValues.Value = false;
                     }

@@ -32,7 +32,7 @@ namespace Ixdenex.app.View.SimpleView
         private AllMixerViewData _allMixerViewData;
         private InAnsMixerViewData _ansMixerViewData;
         private ComboFormBox _comboBoxLevel;
-        private Label _label1;
+        private Label _labelOutput;
         private readonly List<MixButton> _checkedOutButtonList;
         private readonly List<MixButton> _danteInBtnList;
         private readonly List<MixButton> _danteOutBtnList;
@@ -84,7 +84,7 @@ namespace Ixdenex.app.View.SimpleView
             InitializeComponent();
             FormCommons.ChangeFontSize(Controls);
             _comboBoxLevel.SetFont(DevManager.GlobalFont);
-            _label1.Text = Resources.MainView_Output;
+            _labelOutput.Text = Resources.MainView_Output;
             
             _myCheckButtonList = new List<MixButton>();
             // Buttons 0–7 form column 0 and buttons 8–15 form column 1, with OutIndex as the row
@@ -417,28 +417,28 @@ namespace Ixdenex.app.View.SimpleView
             // Dante columns are laid out only when both Dante and the second DSP are present.
             _isHaveDante1616 = BasicConfig.ModuleInfo.IsHaveDante && BasicConfig.ModuleInfo.IsHaveDoubleDsp;
             UiInit();
-            var panelSpace = 5;
-            var panelSideSpace = 8;
-            var panelWith = _pnlLocalIn.Width;
-            _pnlLocalIn.Location = new Point(panelSideSpace, 20);
+            var gap = 5;
+            var x = 8;
+            var panelWidth = _pnlLocalIn.Width;
+            _pnlLocalIn.Location = new Point(x, 20);
             // Each panel is placed one panel width plus 5 px right of the previous one. With the
             // designer width of 112, the x positions are 8, 125, 242 and 359, with the level panel
             // at 476. Without Dante the level panel sits at 242.
-            panelSideSpace = panelWith + panelSpace + panelSideSpace;
-            _pnlLocalOut.Location = new Point(panelSideSpace, 20);
-            panelSideSpace = panelWith + panelSpace + panelSideSpace;
+            x = panelWidth + gap + x;
+            _pnlLocalOut.Location = new Point(x, 20);
+            x = panelWidth + gap + x;
             if (_isHaveDante1616)
             {
-                _pnlRemoteIn.Location = new Point(panelSideSpace, 20);
-                panelSideSpace = panelWith + panelSpace + panelSideSpace;
-                _pnlRemoteOut.Location = new Point(panelSideSpace, 20);
-                panelSideSpace = panelWith + panelSpace + panelSideSpace;
+                _pnlRemoteIn.Location = new Point(x, 20);
+                x = panelWidth + gap + x;
+                _pnlRemoteOut.Location = new Point(x, 20);
+                x = panelWidth + gap + x;
             }
-            _panelLevel.Location = new Point(panelSideSpace, 20);
-            panelSideSpace = _panelLevel.Width + panelSpace + panelSideSpace;
+            _panelLevel.Location = new Point(x, 20);
+            x = _panelLevel.Width + gap + x;
             // Control width ends 5 px past the level panel: 476 + 142 + 5 = 623 with Dante, and
             // 389 without (designer sizes).
-            Width = panelSideSpace;
+            Width = x;
         }
 
         private void UiInit()
@@ -448,7 +448,7 @@ namespace Ixdenex.app.View.SimpleView
             var checkButtonTop = 41;
             var buttonTop = checkButtonTop;
             _labelInput.Location = new Point(14, 22);
-            _label1.Location = new Point(129, 22);
+            _labelOutput.Location = new Point(129, 22);
             _labelDanteInput.Location = new Point(244, 22);
             _labelDanteOutput.Location = new Point(359, 22);
 
@@ -627,7 +627,7 @@ namespace Ixdenex.app.View.SimpleView
             // Clear before refilling, because Dictionary.Add throws on a key already present.
             _levelDic.Clear();
             _levelName = Resources.InAECView_ANSLevel.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            var lsit = new List<DropDownPair<string, object>>();
+            var levelItems = new List<DropDownPair<string, object>>();
             for (int i = 1; i < _levelName.Length; i++)
             {
                 // The value is boxed as a short on purpose. ANSLevel_PropertyChanged unboxes it
@@ -636,11 +636,11 @@ namespace Ixdenex.app.View.SimpleView
                 // the combo offers 6, 12, 18, 24 and 30.
                 var item = new DropDownPair<string, object>(_levelName[i], (short)(i * 6));
 
-                lsit.Add(item);
+                levelItems.Add(item);
 
                 _levelDic.Add(i * 6, _levelName[i]);
             }
-            _comboBoxLevel.DataSource = lsit;
+            _comboBoxLevel.DataSource = levelItems;
         }
 
         private void IsOutButtonEnabled()
@@ -649,32 +649,32 @@ namespace Ixdenex.app.View.SimpleView
             {
                 return;
             }
-            var reslut = false;
+            var danteMix = false;
             if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
             {
                 // GetRange throws ArgumentException when the channel count exceeds the array
                 // length, so the module's counts must fit the value arrays.
-                reslut = _ansMixerViewData.DanteMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                danteMix = _ansMixerViewData.DanteMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
             }
 
             // Outputs are usable only when something reaches ANS: a routed local or Dante input,
             // or the ducker or SPL flag.
-            var res = _ansMixerViewData.MixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InChnnNum).Exists(d => d.Value) || reslut ||
+            var mix = _ansMixerViewData.MixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InChnnNum).Exists(d => d.Value) || danteMix ||
                           _ansMixerViewData.DuckerMixerValues.Value || _ansMixerViewData.SplMixerValues.Value;
      
 
             for (int i = 0; i < _checkedOutButtonList.Count; i++)
             {
-                _checkedOutButtonList[i].Enabled = res;
+                _checkedOutButtonList[i].Enabled = mix;
             }      
 
             for (int i = 0; i < _danteOutBtnList.Count; i++)
             {
-                _danteOutBtnList[i].Enabled = res;
+                _danteOutBtnList[i].Enabled = mix;
             }
             // With nothing routed, local output selections up to OutChnnNum are cleared and the
             // current vertex is flagged for sending.
-            if (!res)
+            if (!mix)
             {
                 if (DevManager.CurrentVertex != null)
                 {
@@ -685,8 +685,8 @@ namespace Ixdenex.app.View.SimpleView
                     _checkedOutButtonList[i].IsChecked.Value = false;
                 }
             }
-            _checkedButtonUsb.Enabled = res;
-            _checkedButtonTel.Enabled = res;
+            _checkedButtonUsb.Enabled = mix;
+            _checkedButtonTel.Enabled = mix;
         }
 
         private void ansMixerViewData_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -821,16 +821,16 @@ namespace Ixdenex.app.View.SimpleView
             if (sender != null)
             {
                 var mixbtnValue = sender as NotifyValue<bool>;
-                var res = _allButtonList.FindAll(d => d.IsChecked != null);
-                var res1 = res.Find(d => d.IsChecked.Equals(mixbtnValue));
-                if (res1 == null)
+                var buttons = _allButtonList.FindAll(d => d.IsChecked != null);
+                var button = buttons.Find(d => d.IsChecked.Equals(mixbtnValue));
+                if (button == null)
                 {
                     return;
                 }
                 // Repaints only this button at once; Invalidate then schedules the full repaint.
                 using (var graphics = CreateGraphics())
                 {
-                    UpdateBtn(res1, graphics);
+                    UpdateBtn(button, graphics);
                 }
                 Invalidate();
             }
@@ -930,13 +930,13 @@ namespace Ixdenex.app.View.SimpleView
                 {
                     _ansMixerViewData.InputChanName[i].PropertyChanged += ansMixerView_PropertyChanged;
                 }
-                foreach (var temp in _ansMixerViewData.MixerValues)
+                foreach (var item in _ansMixerViewData.MixerValues)
                 {
-                    temp.PropertyChanged += ansMixerViewData_PropertyChanged;
+                    item.PropertyChanged += ansMixerViewData_PropertyChanged;
                 }
-                foreach (var temp in _ansMixerViewData.DanteMixerValues.Where(temp => temp != null))
+                foreach (var item in _ansMixerViewData.DanteMixerValues.Where(item => item != null))
                 {
-                    temp.PropertyChanged += ansMixerViewData_PropertyChanged;
+                    item.PropertyChanged += ansMixerViewData_PropertyChanged;
                 }
             }
         }
@@ -961,13 +961,13 @@ namespace Ixdenex.app.View.SimpleView
                 {
                     _ansMixerViewData.InputChanName[i].PropertyChanged -= ansMixerView_PropertyChanged;
                 }
-                foreach (var temp in _ansMixerViewData.MixerValues)
+                foreach (var item in _ansMixerViewData.MixerValues)
                 {
-                    temp.PropertyChanged -= ansMixerViewData_PropertyChanged;
+                    item.PropertyChanged -= ansMixerViewData_PropertyChanged;
                 }
-                foreach (var temp in _ansMixerViewData.DanteMixerValues.Where(temp => temp != null))
+                foreach (var item in _ansMixerViewData.DanteMixerValues.Where(item => item != null))
                 {
-                    temp.PropertyChanged -= ansMixerViewData_PropertyChanged;
+                    item.PropertyChanged -= ansMixerViewData_PropertyChanged;
                 }
                 // UpdateParam subscribes these.
                 _ansMixerViewData.AnsLevel.PropertyChanged -= ANSLevel_PropertyChanged;
@@ -987,7 +987,7 @@ namespace Ixdenex.app.View.SimpleView
         {
             base.ChangeLanguage();
             _labelInput.Text = Resources.Local_IN_Text;
-            _label1.Text = Resources.Local_OUT_Text;
+            _labelOutput.Text = Resources.Local_OUT_Text;
             _myCheckButtonAutoMixer.MyText = Resources.AECView_AutoMixer;
             _checkedButtonTel.MyText = Resources.TEL_Title;
             _checkedButtonUsb.MyText = Resources.RECTitle;
@@ -1033,7 +1033,7 @@ namespace Ixdenex.app.View.SimpleView
             components = new System.ComponentModel.Container();
             this._toolTip = new System.Windows.Forms.ToolTip(this.components);
             this._uPanel1 = new Ixdenex.gui.UserControls.UPanel();
-            this._label1 = new System.Windows.Forms.Label();
+            this._labelOutput = new System.Windows.Forms.Label();
             this._uPanel2 = new Ixdenex.gui.UserControls.UPanel();
             this._comboBoxLevel = new Ixdenex.gui.UserControls.ComboFormBox();
             this._lblAnsLevel = new System.Windows.Forms.Label();
@@ -1076,16 +1076,16 @@ namespace Ixdenex.app.View.SimpleView
             this._uPanel1.UnEnabledColor = System.Drawing.Color.DimGray;
             this._uPanel1.Visible = false;
             // 
-            // _label1
+            // _labelOutput
             // 
-            this._label1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(9)))), ((int)(((byte)(23)))), ((int)(((byte)(38)))));
-            this._label1.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
-            this._label1.Location = new System.Drawing.Point(584, 287);
-            this._label1.Name = "_label1";
-            this._label1.Size = new System.Drawing.Size(76, 17);
-            this._label1.TabIndex = 119;
-            this._label1.Text = "输出";
-            this._label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this._labelOutput.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(9)))), ((int)(((byte)(23)))), ((int)(((byte)(38)))));
+            this._labelOutput.Font = Ixdenex.bas.Manager.DevManager.GlobalFont;
+            this._labelOutput.Location = new System.Drawing.Point(584, 287);
+            this._labelOutput.Name = "_labelOutput";
+            this._labelOutput.Size = new System.Drawing.Size(76, 17);
+            this._labelOutput.TabIndex = 119;
+            this._labelOutput.Text = "输出";
+            this._labelOutput.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // _uPanel2
             // 
@@ -1219,7 +1219,7 @@ namespace Ixdenex.app.View.SimpleView
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(9)))), ((int)(((byte)(23)))), ((int)(((byte)(38)))));
             this.Controls.Add(this._labelDanteOutput);
             this.Controls.Add(this._labelDanteInput);
-            this.Controls.Add(this._label1);
+            this.Controls.Add(this._labelOutput);
             this.Controls.Add(this._labelInput);
             this.Controls.Add(this._panelLevel);
             this.Controls.Add(this._pnlRemoteOut);
@@ -1315,16 +1315,16 @@ namespace Ixdenex.app.View.SimpleView
             {
                 for (var i = 0; i < BasicConfig.ModuleInfo.InChnnNum; i++)
                 {
-                    var tmpEnable = _myCheckButtonList[i].Enabled;
-                    var dukerChecked = _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.InDuckerMixerValues[i].Value;
-                    var ANCChecked = _ansMixerViewData.SplMixerValues.Value && _ansMixerViewData.InAncMixerValues[i].Value;
-                    var autOMixerChecked = BasicConfig.ModuleInfo.IsHaveAutoMixer && _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.InAutoMixerValues[i].Value;
-                    if ((dukerChecked || ANCChecked) || autOMixerChecked)
+                    var wasEnabled = _myCheckButtonList[i].Enabled;
+                    var duckerChecked = _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.InDuckerMixerValues[i].Value;
+                    var ancChecked = _ansMixerViewData.SplMixerValues.Value && _ansMixerViewData.InAncMixerValues[i].Value;
+                    var autoMixerChecked = BasicConfig.ModuleInfo.IsHaveAutoMixer && _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.InAutoMixerValues[i].Value;
+                    if ((duckerChecked || ancChecked) || autoMixerChecked)
                     {
                         // Save and clear only on the enabled-to-locked transition. This method
                         // runs on every related change, and saving again while already locked
                         // would overwrite the remembered choice with the false written below.
-                        if (tmpEnable)
+                        if (wasEnabled)
                         {
                             _saveStatus[i] = _ansMixerViewData.MixerValues[i].Value;
                             _ansMixerViewData.MixerValues[i].Value = false;
@@ -1335,7 +1335,7 @@ namespace Ixdenex.app.View.SimpleView
                     {
                         // Restore only on the locked-to-enabled transition, so a button the user
                         // toggles while free is not reset to an old saved value.
-                        if (!tmpEnable)
+                        if (!wasEnabled)
                         {
                             _ansMixerViewData.MixerValues[i].Value = _saveStatus[i];
                         }
@@ -1348,9 +1348,9 @@ namespace Ixdenex.app.View.SimpleView
                 for (var i = 0; i < BasicConfig.ModuleInfo.InChnnNum; i++)
                 {
                     
-                    var tmpEnable = _myCheckButtonList[i].Enabled;
+                    var wasEnabled = _myCheckButtonList[i].Enabled;
 
-                    if (!tmpEnable)
+                    if (!wasEnabled)
                     {
                         _ansMixerViewData.MixerValues[i].Value = _saveStatus[i];
                     }
@@ -1363,13 +1363,13 @@ namespace Ixdenex.app.View.SimpleView
                 // _saveDanteStatus.
                 for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
-                    var tmpEnable = _danteInBtnList[i].Enabled;
-                    var dukerChecked = _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.InDuckerMixerValues[i].Value;
-                    var ANCChecked = _ansMixerViewData.SplMixerValues.Value && _ansMixerViewData.InAncMixerValues[i].Value;
-                    var autOMixerChecked = BasicConfig.ModuleInfo.IsHaveAutoMixer && _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.DanteInAutoMixerValues[i].Value;
-                    if ((dukerChecked || ANCChecked) || autOMixerChecked)
+                    var wasEnabled = _danteInBtnList[i].Enabled;
+                    var duckerChecked = _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.InDuckerMixerValues[i].Value;
+                    var ancChecked = _ansMixerViewData.SplMixerValues.Value && _ansMixerViewData.InAncMixerValues[i].Value;
+                    var autoMixerChecked = BasicConfig.ModuleInfo.IsHaveAutoMixer && _ansMixerViewData.DuckerMixerValues.Value && _ansMixerViewData.DanteInAutoMixerValues[i].Value;
+                    if ((duckerChecked || ancChecked) || autoMixerChecked)
                     {
-                        if (tmpEnable)
+                        if (wasEnabled)
                         {
                             _saveDanteStatus[i] = _ansMixerViewData.DanteMixerValues[i].Value;
                             _ansMixerViewData.DanteMixerValues[i].Value = false;
@@ -1378,7 +1378,7 @@ namespace Ixdenex.app.View.SimpleView
                     }
                     else
                     {
-                        if (!tmpEnable)
+                        if (!wasEnabled)
                         {
                             _ansMixerViewData.DanteMixerValues[i].Value = _saveDanteStatus[i];
                         }
@@ -1391,9 +1391,9 @@ namespace Ixdenex.app.View.SimpleView
                 for (var i = 0; i < BasicConfig.ModuleInfo.InDigitChnNum; i++)
                 {
 
-                    var tmpEnable = _danteInBtnList[i].Enabled;
+                    var wasEnabled = _danteInBtnList[i].Enabled;
 
-                    if (!tmpEnable)
+                    if (!wasEnabled)
                     {
                         _ansMixerViewData.DanteMixerValues[i].Value = _saveDanteStatus[i];
                     }
@@ -1428,20 +1428,20 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_ansMixerViewData != null)
             {
-                var tmpEnable = false;
-                var tmpEnableDant = false;
+                var danteAutoMixer = false;
+                var noDanteAutoMixer = false;
                 if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
                 {
-                    tmpEnableDant = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).All(v => (!v.Value));
-                    tmpEnable = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                    noDanteAutoMixer = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).All(v => (!v.Value));
+                    danteAutoMixer = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
                 }
                 
                 // The automixer button is enabled by any local automixer input, or by a Dante
                 // automixer input while not bypassed.
-                IsAutoMixerEnable = (!_ansMixerViewData.InAutoMixerValues.All(v => (!v.Value))) || ((tmpEnable) && (!_ansMixerViewData.ByPass.Value));
+                IsAutoMixerEnable = (!_ansMixerViewData.InAutoMixerValues.All(v => (!v.Value))) || ((danteAutoMixer) && (!_ansMixerViewData.ByPass.Value));
                 // && binds tighter than ||, so ByPass alone clears the shared flag. Otherwise the
                 // flag is cleared only when no local input and no Dante input feeds the automixer.
-                if ((_ansMixerViewData.InAutoMixerValues.All(v => (!v.Value)))&&((tmpEnableDant)) || _ansMixerViewData.ByPass.Value)
+                if ((_ansMixerViewData.InAutoMixerValues.All(v => (!v.Value)))&&((noDanteAutoMixer)) || _ansMixerViewData.ByPass.Value)
                 {
                     _ansMixerViewData.DuckerMixerValues.Value = false;
                 }

@@ -39,7 +39,7 @@ namespace Ixdenex.Tests
             Assert.Equal(new[] { Resources.AECView_Text, Resources.InAFCMixerView_Text, Resources.InANSMixerView_Text },
                 new[] { aec.Title, afc.Title, ans.Title });
             Assert.Equal(Resources.Dante_Remote_IN_Text, Field<Label>(aec, "label_DanteRInput").Text);
-            Assert.Equal(Resources.Local_OUT_Text, Field<Label>(ans, "_label1").Text);
+            Assert.Equal(Resources.Local_OUT_Text, Field<Label>(ans, "_labelOutput").Text);
             Assert.Equal(Resources.AECView_Ducker, Button(aec, "_checkedButtonList", 17).MyText);
             Assert.Equal(Resources.TEL_Title, Button(afc, "checkedButton_TEL").MyText);
             Assert.Equal(Resources.AECView_SPL, Button(ans, "_myCheckButtonSpl").MyText);

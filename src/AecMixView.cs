@@ -659,7 +659,7 @@ namespace Ixdenex.app.View.SimpleView
         {
 			// The label x positions sit 115 px apart to line up over the button columns, which
 			// start at 12, 127, 242, 357, 472 and 587.
-			label_Local.Location = new System.Drawing.Point(14, 22);
+			label_Local.Location = new Point(14, 22);
 			label_Output.Location = new Point(244, 22);
 			label_Remote.Location = new Point(129, 22);
 			label_DanteInput.Location = new Point(359, 22);
@@ -903,12 +903,8 @@ namespace Ixdenex.app.View.SimpleView
                 }
                 y = index == 7 ? top : y + 31;
             }
-            uPanel1.Location = BasicConfig.ModuleConfig.ModuleInfo.InChnnNum <= 8
-                ? new Point(117, 30)
-                : new Point(117, 30);
-            uPanel2.Location = BasicConfig.ModuleConfig.ModuleInfo.InChnnNum <= 8
-                ? new Point(232, 30)
-                : new Point(232, 30);
+            uPanel1.Location = new Point(117, 30);
+            uPanel2.Location = new Point(232, 30);
         }
 
         /// <summary>
@@ -1085,12 +1081,12 @@ namespace Ixdenex.app.View.SimpleView
                 var danteActive = false;
                 if (BasicConfig.ModuleInfo.InChnnNum > 0)
                 {
-                    danteActive = _localAecMixerData.DanteMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum)
+                    danteActive = _localAecMixerData.DanteMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum)
                         .Exists(
                             d => d.Value);
                 }
                 var hasInput = _localAecMixerData.LocalMixerValues.ToList()
-                                        .GetRange(0, (int)BasicConfig.ModuleInfo.InChnnNum)
+                                        .GetRange(0, BasicConfig.ModuleInfo.InChnnNum)
                                         .Exists(
                                             d => d.Value) || danteActive ||
                                         _localAecMixerData.DuckerMixerValues.Value ||
@@ -1205,7 +1201,7 @@ namespace Ixdenex.app.View.SimpleView
             var danteAutoMixer = false;
             if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
             {
-                danteAutoMixer = _localAecMixerData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum)
+                danteAutoMixer = _localAecMixerData.DanteInAutoMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum)
                     .Exists(d => d.Value);
             }
             // Button 16 is enabled when any analog auto-mixer input is set, or any of the first
@@ -1254,7 +1250,7 @@ namespace Ixdenex.app.View.SimpleView
             var danteAutoMixer = false;
             if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
             {
-                danteAutoMixer = _localAecMixerData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum)
+                danteAutoMixer = _localAecMixerData.DanteInAutoMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum)
                     .Exists(v => v.Value);
             }
             _checkedButtonList[16].Enabled = !_localAecMixerData.InAutoMixerValues.All(v => !v.Value) || danteAutoMixer;
@@ -1466,7 +1462,7 @@ namespace Ixdenex.app.View.SimpleView
             {
                 _checkedButtonList[18].Enabled =
                     Array.Exists(_localAecMixerData.ExtMixerValues[2], d => d.Value) &&
-                    !_localAecMixerData.ExtBypass[2].Value || _localAecMixerData.InAncRouter.Value < 255;
+                    !_localAecMixerData.ExtBypass[2].Value || _localAecMixerData.InAncRouter.Value < MixerViewData.NoRoute;
             }
             IsInButtonEnabled();
             IsOutButtonEnabled();
@@ -1479,7 +1475,7 @@ namespace Ixdenex.app.View.SimpleView
                 // Same rule as SPL, using block 1 and InDuckerRouter.
                 _checkedButtonList[17].Enabled =
                     Array.Exists(_localAecMixerData.ExtMixerValues[1], d => d.Value) &&
-                    !_localAecMixerData.ExtBypass[1].Value || _localAecMixerData.InDuckerRouter.Value < 255;
+                    !_localAecMixerData.ExtBypass[1].Value || _localAecMixerData.InDuckerRouter.Value < MixerViewData.NoRoute;
             }
             IsInButtonEnabled();
             IsOutButtonEnabled();

@@ -573,12 +573,12 @@ namespace Ixdenex.app.View.SimpleView
                 var danteMix = false;
                 // When there are no digital inputs, DanteMixerValues is not read.
                 if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
-                    danteMix = _afcMixerData.DanteMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                    danteMix = _afcMixerData.DanteMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
                 // Outputs are allowed when anything feeds the mix: any of the first InChnnNum
                 // local inputs, any of the first InDigitChnNum digital inputs, or the ducker or
                 // SPL path. GetRange throws when a list holds fewer entries than its channel
                 // count.
-                var mix = _afcMixerData.MixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InChnnNum).Exists(d => d.Value) || danteMix ||
+                var mix = _afcMixerData.MixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InChnnNum).Exists(d => d.Value) || danteMix ||
                           _afcMixerData.DuckerMixerValues.Value || _afcMixerData.SplMixerValues.Value;
                 for (int i = 0; i < _mixOutButtonList.Count; i++)
                 {
@@ -878,7 +878,6 @@ namespace Ixdenex.app.View.SimpleView
         /// <param name="drawingContext"></param>
         private void DrawMixerButton(Graphics drawingContext)
         {
-            var point = PointToClient(MousePosition);
             if (_afcMixerData != null)
             {
                 for (var i = 0; i < _allButtonList.Count; i++)
@@ -1241,7 +1240,7 @@ namespace Ixdenex.app.View.SimpleView
                     // 255 means no router channel. Below that it indexes MixerValues, so it must
                     // be within the MixerValues length.
                     var curIndex = _afcMixerData.InDuckerRouter.Value;
-                    if (curIndex < 255)
+                    if (curIndex < MixerViewData.NoRoute)
                     {
                         _afcMixerData.MixerValues[curIndex].Value = false;
                     }
@@ -1274,7 +1273,7 @@ namespace Ixdenex.app.View.SimpleView
                     }
 
                     var curIndex = _afcMixerData.InAncRouter.Value;
-                    if (curIndex < 255)
+                    if (curIndex < MixerViewData.NoRoute)
                     {
                         _afcMixerData.MixerValues[curIndex].Value = false;
                     }
@@ -1480,15 +1479,12 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_afcMixerData != null)
             {
-                if (_afcMixerData != null)
-                {
-                    // The SPL button is usable when any input is an ANS source or the ANS router
-                    // is below 255.
-                    IsAncEnable = !_afcMixerData.InAncMixerValues.All(v => !v.Value) ||
-                                   _afcMixerData.InAncRouter.Value < 255;
+                // The SPL button is usable when any input is an ANS source or the ANS router
+                // is below 255.
+                IsAncEnable = !_afcMixerData.InAncMixerValues.All(v => !v.Value) ||
+                               _afcMixerData.InAncRouter.Value < MixerViewData.NoRoute;
 
-                    SPLMixerValues_PropertyChanged(null, null);
-                }
+                SPLMixerValues_PropertyChanged(null, null);
             }
         }
 
@@ -1501,15 +1497,12 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_afcMixerData != null)
             {
-                if (_afcMixerData != null)
-                {
-                    // The Ducker button is usable when any input is a ducker source or the ducker
-                    // router is below 255.
-                    IsDuckerEnable = !_afcMixerData.InDuckerMixerValues.All(v => !v.Value) ||
-                                   _afcMixerData.InDuckerRouter.Value < 255;
+                // The Ducker button is usable when any input is a ducker source or the ducker
+                // router is below 255.
+                IsDuckerEnable = !_afcMixerData.InDuckerMixerValues.All(v => !v.Value) ||
+                               _afcMixerData.InDuckerRouter.Value < MixerViewData.NoRoute;
 
-                    DuckerMixerValues_PropertyChanged(null, null);
-                }
+                DuckerMixerValues_PropertyChanged(null, null);
             }
 
         }
@@ -1523,38 +1516,35 @@ namespace Ixdenex.app.View.SimpleView
         {
             if (_afcMixerData != null)
             {
-                if (_afcMixerData != null)
+                bool danteAutoMixer = false;
+                bool noDanteAutoMixer = false;
+                // Without digital channels DanteInAutoMixerValues is not read, and
+                // danteAutoMixer and noDanteAutoMixer both stay false.
+                if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
                 {
-                    bool danteAutoMixer = false;
-                    bool noDanteAutoMixer = false;
-                    // Without digital channels DanteInAutoMixerValues is not read, and
-                    // danteAutoMixer and noDanteAutoMixer both stay false.
-                    if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
-                    {
-                        danteAutoMixer = _afcMixerData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
-                        noDanteAutoMixer = _afcMixerData.DanteInAutoMixerValues
-                            .ToList()
-                            .GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum)
-                            .All(v => !v.Value);
-                    }
-
-                    // && binds tighter than ||. The button is usable when any local input feeds
-                    // the auto mixer, or when a digital input does and bypass is off. So bypass
-                    // does not block it while a local input is set.
-                    IsAutoMixerEnable = !_afcMixerData.InAutoMixerValues.All(v => !v.Value) ||
-                                   danteAutoMixer && !_afcMixerData.ByPass.Value;
-
-                    // The ducker flag is forced off when neither local nor digital inputs feed the
-                    // auto mixer, or when bypass is on. With InDigitChnNum at 0, noDanteAutoMixer
-                    // stays false, so then only bypass clears it.
-                    if (_afcMixerData.InAutoMixerValues.All(v => !v.Value) && noDanteAutoMixer || _afcMixerData.ByPass.Value)
-                    {
-                        _afcMixerData.DuckerMixerValues.Value = false;
-                    }
-                    // Lock and output checks run again even when the ducker flag was left as it
-                    // was.
-                    AutoMixerValues_PropertyChanged(null, null);
+                    danteAutoMixer = _afcMixerData.DanteInAutoMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                    noDanteAutoMixer = _afcMixerData.DanteInAutoMixerValues
+                        .ToList()
+                        .GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum)
+                        .All(v => !v.Value);
                 }
+
+                // && binds tighter than ||. The button is usable when any local input feeds
+                // the auto mixer, or when a digital input does and bypass is off. So bypass
+                // does not block it while a local input is set.
+                IsAutoMixerEnable = !_afcMixerData.InAutoMixerValues.All(v => !v.Value) ||
+                               danteAutoMixer && !_afcMixerData.ByPass.Value;
+
+                // The ducker flag is forced off when neither local nor digital inputs feed the
+                // auto mixer, or when bypass is on. With InDigitChnNum at 0, noDanteAutoMixer
+                // stays false, so then only bypass clears it.
+                if (_afcMixerData.InAutoMixerValues.All(v => !v.Value) && noDanteAutoMixer || _afcMixerData.ByPass.Value)
+                {
+                    _afcMixerData.DuckerMixerValues.Value = false;
+                }
+                // Lock and output checks run again even when the ducker flag was left as it
+                // was.
+                AutoMixerValues_PropertyChanged(null, null);
             }
         }
     }

@@ -333,7 +333,6 @@ namespace Ixdenex.app.View.SimpleView
 
         private void DrawMixerButton(Graphics drawingContext)
         {
-            var mousePoint = PointToClient(MousePosition);
             // Nothing is drawn until data is assigned, since IsChecked is read for every enabled
             // button.
             if (_ansMixerViewData != null)
@@ -554,7 +553,7 @@ namespace Ixdenex.app.View.SimpleView
             buttonTop = buttonTop + 31;
             _checkedButtonTel.MixRect = new Rectangle(checkButtonLeftIn, buttonTop, 88, 25);
 
-            _uPanel1.Location = BasicConfig.ModuleConfig.ModuleInfo.InChnnNum <= 8 ? new Point(117, 30) : new Point(117, 30);
+            _uPanel1.Location = new Point(117, 30);
 
 
             checkButtonLeftIn = checkButtonLeftIn + 115;
@@ -654,12 +653,12 @@ namespace Ixdenex.app.View.SimpleView
             {
                 // GetRange throws ArgumentException when the channel count exceeds the array
                 // length, so the module's counts must fit the value arrays.
-                danteMix = _ansMixerViewData.DanteMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                danteMix = _ansMixerViewData.DanteMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
             }
 
             // Outputs are usable only when something reaches ANS: a routed local or Dante input,
             // or the ducker or SPL flag.
-            var mix = _ansMixerViewData.MixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InChnnNum).Exists(d => d.Value) || danteMix ||
+            var mix = _ansMixerViewData.MixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InChnnNum).Exists(d => d.Value) || danteMix ||
                           _ansMixerViewData.DuckerMixerValues.Value || _ansMixerViewData.SplMixerValues.Value;
      
 
@@ -699,8 +698,7 @@ namespace Ixdenex.app.View.SimpleView
             // GetType with throwOnError false returns null when no such type exists in this
             // assembly.
             var type = Assembly.GetExecutingAssembly().GetType(GetType().Namespace + ".AllMixerViewData", false);
-            var ansMixerViewData = ViewDataService.GetViewData(type) as AllMixerViewData;
-            return ansMixerViewData;
+            return ViewDataService.GetViewData(type) as AllMixerViewData;
         }
 
         private void UpdateParam()
@@ -1254,7 +1252,7 @@ namespace Ixdenex.app.View.SimpleView
                 // The router holds an input index, with 255 meaning none, and that input is taken
                 // off ANS as well. Any value below 255 must be a valid MixerValues index.
                 var j = _ansMixerViewData.InDuckerRouter.Value;
-                if (j < 255)
+                if (j < MixerViewData.NoRoute)
                 {
                     _ansMixerViewData.MixerValues[j].Value = false;
                 }
@@ -1280,7 +1278,7 @@ namespace Ixdenex.app.View.SimpleView
                 }
 
                 var j = _ansMixerViewData.InAncRouter.Value;
-                if (j < 255)
+                if (j < MixerViewData.NoRoute)
                 {
                     _ansMixerViewData.MixerValues[j].Value = false;
                 }
@@ -1404,22 +1402,22 @@ namespace Ixdenex.app.View.SimpleView
 
         private void InANCMixerView_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (_ansMixerViewData != null && _ansMixerViewData != null)
+            if (_ansMixerViewData != null)
             {
                 // The SPL button is usable only if some input feeds ANC or the ANC router points
                 // at an input (below 255). The SPL lock is then reapplied.
-                IsAncEnable = (!_ansMixerViewData.InAncMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InAncRouter.Value < 255;
+                IsAncEnable = (!_ansMixerViewData.InAncMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InAncRouter.Value < MixerViewData.NoRoute;
                 SPLMixerValues_PropertyChanged(null, null);
             }
         }
 
         private void InDuckerMixerView_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (_ansMixerViewData != null && _ansMixerViewData != null)
+            if (_ansMixerViewData != null)
             {
                 // The ducker button is usable only if some input feeds the ducker or the ducker
                 // router points at an input (below 255). The ducker lock is then reapplied.
-                IsDuckerEnable = (!_ansMixerViewData.InDuckerMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InDuckerRouter.Value < 255;
+                IsDuckerEnable = (!_ansMixerViewData.InDuckerMixerValues.All(v => (!v.Value))) || _ansMixerViewData.InDuckerRouter.Value < MixerViewData.NoRoute;
                 DuckerMixerValues_PropertyChanged(null, null);
             }
         }
@@ -1432,8 +1430,8 @@ namespace Ixdenex.app.View.SimpleView
                 var noDanteAutoMixer = false;
                 if (BasicConfig.ModuleInfo.InDigitChnNum > 0)
                 {
-                    noDanteAutoMixer = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).All(v => (!v.Value));
-                    danteAutoMixer = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, (int)BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
+                    noDanteAutoMixer = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum).All(v => (!v.Value));
+                    danteAutoMixer = _ansMixerViewData.DanteInAutoMixerValues.ToList().GetRange(0, BasicConfig.ModuleInfo.InDigitChnNum).Exists(d => d.Value);
                 }
                 
                 // The automixer button is enabled by any local automixer input, or by a Dante

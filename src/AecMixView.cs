@@ -87,7 +87,7 @@ namespace Ixdenex.app.View.SimpleView
         };
 
         /// <summary>
-        /// The _cur point.
+        /// The last mouse-down point in client coordinates, read by GetMixButton.
         /// </summary>
         private Point _curPoint;
 
@@ -181,14 +181,8 @@ namespace Ixdenex.app.View.SimpleView
         }
 
         /// <summary>
-        /// The mixer view_ mouse down.
+        /// Toggles the model value of the button under the mouse.
         /// </summary>
-        /// <param name="sender">
-        /// The sender.
-        /// </param>
-        /// <param name="e">
-        /// The e.
-        /// </param>
         private void MixerView_MouseDown(object sender, MouseEventArgs e)
         {
             // Clicks are ignored while the control is locked or the user is not an administrator.
